@@ -4,7 +4,7 @@ using System.Drawing;
 
 public sealed class PercentageBarColumn : DataGridViewImageColumn
 {
-    public static Color DefaultBarColor;
+    public static Color DefaultBarColor = Color.LimeGreen;
 
     /// <summary>
     /// Every new row gets a PercentageBarCell through this template.
@@ -12,6 +12,7 @@ public sealed class PercentageBarColumn : DataGridViewImageColumn
     public PercentageBarColumn()
     {
         this.CellTemplate = new PercentageBarCell();
+        this.SetBarColor(DefaultBarColor);
     }
 
     public override DataGridViewCell CellTemplate

@@ -235,6 +235,7 @@ public sealed class PlagiarismForm : KryptonForm
             doc.LoadFromFile(filePath);
 
             doc.SaveToFile(System.IO.Path.GetTempPath() + StringDecryptor.DecodeString(-1377861506), Spire.Doc.FileFormat.OOXML);
+            result = new DocxToText(System.IO.Path.GetTempPath() + StringDecryptor.DecodeString(-1377861506)).ExtractText();
         }
         catch (Exception)
         {
@@ -492,6 +493,8 @@ public sealed class PlagiarismForm : KryptonForm
                     var results = pgDb.PerformLookup(pgItems, plCheckCriteria);
                     if (results.Count > 0)
                         shinglesSlicedLookup.AddRange(results);
+                    // _progressIndex starts at 1, so it counts the finished parts plus one.
+                    _checkBackgroundWorker.ReportProgress(100 * (Interlocked.Increment(ref _progressIndex) - 1) / (asyncData2.Count + 1));
                 });
 
                 CollectResults(shinglesSlicedLookup, plCheckCriteria);
@@ -503,6 +506,7 @@ public sealed class PlagiarismForm : KryptonForm
                 }
 
                 _rtfEditor.Invoke(new MethodInvoker(saveRichTextValue));
+                _checkBackgroundWorker.ReportProgress(100);
             }
         }
     }
@@ -524,9 +528,8 @@ public sealed class PlagiarismForm : KryptonForm
                 // just to make sure this does not happend
                 if (sliceWords.Length == 0 || string.IsNullOrEmpty(shingle.text)) continue;
 
-                // Only shingles whose text the editor's Find cannot locate go on to the matching
-                // step.
-                if (_rtfEditor.Find(shingle.text.Trim()) == -1)
+                // Only shingles whose text the editor's Find locates go on to the matching step.
+                if (_rtfEditor.Find(shingle.text.Trim()) != -1)
                 {
                     newText.Add(shingle.text.Replace(" ", string.Empty));
                 }
@@ -696,6 +699,8 @@ public sealed class PlagiarismForm : KryptonForm
         Settings.Default.useGoogle = GoogleCheckbox.Checked;
         Settings.Default.useYahoo = YahooCheckbox.Checked;
         Settings.Default.useBing = BingCheckbox.Checked;
+        Settings.Default.useGbooks = GoogleBooksCheckbox.Checked;
+        Settings.Default.useWiki = WikipediaCheckbox.Checked;
         Settings.Default.checkIntensity = _thoroughCheckRadio.Checked ? 1 : 0;
         // The control limits accuracy to between 2 and 50.
         Settings.Default.accuracy = Convert.ToInt32(_accuracyText.Value);
@@ -710,6 +715,8 @@ public sealed class PlagiarismForm : KryptonForm
         GoogleCheckbox.Checked = Settings.Default.useGoogle;
         YahooCheckbox.Checked = Settings.Default.useYahoo;
         BingCheckbox.Checked = Settings.Default.useBing;
+        GoogleBooksCheckbox.Checked = Settings.Default.useGbooks;
+        WikipediaCheckbox.Checked = Settings.Default.useWiki;
         _fastCheckRadio.Checked = Settings.Default.checkIntensity == 0;
         _thoroughCheckRadio.Checked = !_fastCheckRadio.Checked;
         _accuracyText.Value = Settings.Default.accuracy;
