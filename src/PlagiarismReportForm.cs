@@ -530,10 +530,9 @@ public sealed class PlagiarismReportForm : KryptonForm {
 		var pdfDocument = new iTextSharp.text.Document(iTextSharp.text.PageSize.A4, 15f, 10f, 15f, 15f);
 		iTextSharp.text.pdf.PdfWriter.GetInstance(pdfDocument, new System.IO.FileStream(path, System.IO.FileMode.Create));
 		pdfDocument.Open();
-		// The parent of the System folder is taken as the Windows directory, and Verdana is loaded
-		// from its Fonts folder. The Identity-H encoding lets the report print non-Latin text.
-		var windowsDirectory = System.IO.Directory.GetParent(Environment.GetFolderPath(Environment.SpecialFolder.System));
-		var fontsDirectory = System.IO.Path.Combine(windowsDirectory.FullName, "Fonts");
+		// Verdana is loaded from the system's fonts folder. The Identity-H encoding lets the report
+		// print non-Latin text.
+		var fontsDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Fonts);
 		var fontPath = System.IO.Path.Combine(fontsDirectory, "Verdana.ttf");
 		// In iTextSharp, style 4 is underline. Alignment 1 centres a paragraph and 0 aligns it
 		// left.
