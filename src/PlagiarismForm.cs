@@ -1117,12 +1117,9 @@ public sealed class PlagiarismForm : KryptonForm
 
         int index = _appBindingSource.Position;
         _appBindingSource.Remove(_appBindingSource.Current);
-        // After the removal, the position moves back one so the previous document becomes
-        // selected. At index 0, the next document takes its place.
-        if (index > 0)
-        {
-            _appBindingSource.Position--;
-        }
+        // After the removal, the previous document becomes selected. At index 0, the next document
+        // takes its place.
+        _appBindingSource.Position = Math.Max(index - 1, 0);
         _appBindingSource.ResetBindings(false);
     }
 
