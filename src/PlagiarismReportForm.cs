@@ -463,7 +463,11 @@ public sealed class PlagiarismReportForm : KryptonForm {
 			detailsGrid.DefaultCellStyle.SelectionBackColor = detailsGrid.DefaultCellStyle.BackColor;
 			this.groupBox2.Panel.Controls.Add(detailsGrid);
 			this.groupBox2.Refresh();
+			// The columns join the grid before their link colours are set: Mono's link column
+			// repaints its grid when they change, and throws while it has none.
 			var urlColumn = new DataGridViewLinkColumn();
+			var percentageColumn = new DataGridViewTextBoxColumn();
+			detailsGrid.Columns.AddRange(new DataGridViewColumn[] { urlColumn, percentageColumn });
 			urlColumn.HeaderText = "Url";
 			urlColumn.ReadOnly = true;
 			urlColumn.Name = "url";
@@ -473,12 +477,10 @@ public sealed class PlagiarismReportForm : KryptonForm {
 			urlColumn.LinkColor = Color.Blue;
 			urlColumn.TrackVisitedState = true;
 			urlColumn.VisitedLinkColor = Color.YellowGreen;
-			var percentageColumn = new DataGridViewTextBoxColumn();
 			percentageColumn.HeaderText = global::PFSearch.strings.PercentagePlagiarism;
 			percentageColumn.ReadOnly = true;
 			percentageColumn.Name = "percentage";
 			percentageColumn.Width = 80;
-			detailsGrid.Columns.AddRange(new DataGridViewColumn[] { urlColumn, percentageColumn });
 			foreach (var result in this.searchResults) {
 				var urlCell = new DataGridViewLinkCell();
 				urlCell.Value = result.Url.Contains("http") ? result.Url : "http://" + result.Url;
