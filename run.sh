@@ -25,8 +25,15 @@ PGPASSWORD=pfsearch psql -q -h localhost -U pfsearch -d pfsearch -v ON_ERROR_STO
 
 # Xvfb, when no display is set (the tests always need one)
 if [ -z "${DISPLAY:-}" ]; then
-    export DISPLAY=:99
-    [ -e /tmp/.X11-unix/X99 ] || { Xvfb :99 -screen 0 1280x1024x24 >/dev/null 2>&1 & sleep 2; }
+    for display in $(seq 99 120); do
+        Xvfb :$display -screen 0 1280x1024x24 -nolisten tcp >/dev/null 2>&1 &
+        sleep 2
+        # Xvfb ends at once where the display is taken: try the next one.
+        if kill -0 $! 2>/dev/null; then
+            export DISPLAY=:$display
+            break
+        fi
+    done
 fi
 export MONO_IOMAP=all
 
