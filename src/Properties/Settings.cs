@@ -6,7 +6,7 @@ using System.Runtime.CompilerServices;
 namespace PlagiarismFinder.Properties
 {
     /// <summary>
-    /// The user's settings, saved between runs; the defaults stand in App.config too.
+    /// The user's settings, saved between runs.
     /// </summary>
     [CompilerGenerated, GeneratedCode("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "16.0.0.0")]
     internal sealed partial class Settings : ApplicationSettingsBase
@@ -16,6 +16,20 @@ namespace PlagiarismFinder.Properties
         public static Settings Default
         {
             get { return defaultInstance; }
+        }
+
+        /// <summary>
+        /// Mono's settings file writes a setting still at its default as an empty value, which then
+        /// loads as empty, so every setting is written as set. (It saves nothing at all where the
+        /// program's config file holds the defaults too: they stand in the attributes alone.)
+        /// </summary>
+        public override void Save()
+        {
+            foreach (SettingsProperty property in Properties)
+            {
+                this[property.Name] = this[property.Name];
+            }
+            base.Save();
         }
 
         [UserScopedSetting, DebuggerNonUserCode, DefaultSettingValue("True")]
