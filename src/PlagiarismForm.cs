@@ -491,8 +491,9 @@ public sealed class PlagiarismForm : KryptonForm
                 {
                     ResultShingleDbLookup pgDb = new ResultShingleDbLookup();
                     var results = pgDb.PerformLookup(pgItems, plCheckCriteria);
+                    // The parts run at once, so they take turns on the shared list.
                     if (results.Count > 0)
-                        shinglesSlicedLookup.AddRange(results);
+                        lock (shinglesSlicedLookup) shinglesSlicedLookup.AddRange(results);
                     // _progressIndex starts at 1, so it counts the finished parts plus one.
                     _checkBackgroundWorker.ReportProgress(100 * (Interlocked.Increment(ref _progressIndex) - 1) / (asyncData2.Count + 1));
                 });
@@ -559,24 +560,28 @@ public sealed class PlagiarismForm : KryptonForm
         int totalComparedResult = 0;
         Parallel.ForEach(selShingles, (selShingle, loop) =>
         {
-            foreach (var shingle in selShingle)
+            // The parts share the counters and the results, so they take turns.
+            lock (selShingles)
             {
-                totalResults++;
-
-                var dbItem = shinglesSliced.Where(q => q.word.Equals(shingle)).FirstOrDefault();
-                if (dbItem != null)
+                foreach (var shingle in selShingle)
                 {
-                    totalComparedResult++;
-                    var searchResults = GetCurrentDocument().SearchResult;
-                    var searchItem = searchResults.Where(q => q.SearchUrl.Equals(dbItem.src) && q.SearchEngineName.Equals(dbItem.enginename)).FirstOrDefault();
-                    if (searchItem == null)
+                    totalResults++;
+
+                    var dbItem = shinglesSliced.Where(q => q.word.Equals(shingle)).FirstOrDefault();
+                    if (dbItem != null)
                     {
-                        searchItem = new PlagiarismSearchResultData(dbItem.src, shingle, dbItem.enginename, plCheckCriteria);
-                        searchResults.Add(searchItem);
-                    }
-                    else
-                    {
-                        searchItem.Shingles.Add(shingle);
+                        totalComparedResult++;
+                        var searchResults = GetCurrentDocument().SearchResult;
+                        var searchItem = searchResults.Where(q => q.SearchUrl.Equals(dbItem.src) && q.SearchEngineName.Equals(dbItem.enginename)).FirstOrDefault();
+                        if (searchItem == null)
+                        {
+                            searchItem = new PlagiarismSearchResultData(dbItem.src, shingle, dbItem.enginename, plCheckCriteria);
+                            searchResults.Add(searchItem);
+                        }
+                        else
+                        {
+                            searchItem.Shingles.Add(shingle);
+                        }
                     }
                 }
             }
