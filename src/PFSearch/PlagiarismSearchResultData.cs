@@ -14,6 +14,8 @@ namespace PFSearch
             Color.DarkOrange, Color.Teal, Color.HotPink, Color.OliveDrab, Color.SlateGray
         };
 
+        private static int sourceCount;
+
         public PlagiarismSearchResultData(string src, string shingle, string enginename, CheckCriteria criteria)
         {
             SearchUrl = src;
@@ -21,7 +23,8 @@ namespace PFSearch
             Shingles = new List<string> { shingle };
             // The Google engines count under Google; every other engine of the index under Pfsearch.
             Source = enginename.StartsWith("Google") ? Sources.Google : Sources.Pfsearch;
-            SelectionColor = Palette[(src.GetHashCode() & int.MaxValue) % Palette.Length];
+            // Each new source takes the next colour, so the sources of a report differ.
+            SelectionColor = Palette[sourceCount++ % Palette.Length];
         }
 
         public string SearchUrl { get; private set; }
