@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Threading;
 using System.Windows.Forms;
 
 /// <summary>
@@ -6,6 +7,8 @@ using System.Windows.Forms;
 /// </summary>
 internal sealed class SplashForm : Form
 {
+    private bool painted;
+
     public SplashForm()
     {
         FormBorderStyle = FormBorderStyle.None;
@@ -24,14 +27,22 @@ internal sealed class SplashForm : Form
     }
 
     /// <summary>
-    /// The caller blocks the UI thread while the splash shows, so it paints itself at once.
+    /// The caller blocks the UI thread while the splash shows, so the splash handles the messages
+    /// of its own first paint (for a second at most).
     /// </summary>
     protected override void SetVisibleCore(bool value)
     {
         base.SetVisibleCore(value);
-        if (value)
+        for (int wait = 0; value && !painted && wait < 100; wait++)
         {
-            Refresh();
+            Application.DoEvents();
+            Thread.Sleep(10);
         }
+    }
+
+    protected override void OnPaint(PaintEventArgs e)
+    {
+        base.OnPaint(e);
+        painted = true;
     }
 }
