@@ -112,6 +112,29 @@ namespace ComponentFactory.Krypton.Toolkit
         public PaletteGridState StateNormal { get; }
         public PaletteGridState StateDisabled { get; } = new PaletteGridState(null);
 
+        IBindingList boundList;
+
+        // Mono's grid leaves a bound list that goes from empty to one item without a current row;
+        // a WinForms grid makes that item current, which raises SelectionChanged.
+        protected override void OnDataSourceChanged(System.EventArgs e)
+        {
+            base.OnDataSourceChanged(e);
+            if (boundList != null) boundList.ListChanged -= BoundListChanged;
+            boundList = DataSource as IBindingList;
+            if (boundList != null) boundList.ListChanged += BoundListChanged;
+        }
+
+        void BoundListChanged(object sender, ListChangedEventArgs e)
+        {
+            if (e.ListChangedType == ListChangedType.ItemAdded && IsHandleCreated)
+            {
+                BeginInvoke((MethodInvoker)(() =>
+                {
+                    if (CurrentCell == null && Rows.Count > 0 && Columns.Count > 0) CurrentCell = Rows[0].Cells[0];
+                }));
+            }
+        }
+
         void ApplyPalette()
         {
             if (!StateNormal.Background.Fill.IsEmpty) BackgroundColor = StateNormal.Background.Fill;
