@@ -154,6 +154,7 @@ public sealed class PlagiarismForm : KryptonForm
         {
             MessageBox.Show(strings.BadInternetConnection, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             Close();
+            return;
         }
 
         ScanOptions licData = LicenseManager.CheckLicense();
@@ -162,6 +163,7 @@ public sealed class PlagiarismForm : KryptonForm
         {
             MessageBox.Show(strings.LicenseServerConnectionError, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
             Close();
+            return;
         }
 
         if (licData.Enabled)
@@ -336,6 +338,8 @@ public sealed class PlagiarismForm : KryptonForm
     private void PlagiarismForm_FormClosing(object sender, FormClosingEventArgs e)
     {
         StoreCheckMethod();
+        // The tray icon goes with the window: under Mono, one left to the finalizer can hang the exit.
+        systemIcon.Dispose();
     }
 
     /// <summary>
