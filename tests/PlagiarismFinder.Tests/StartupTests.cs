@@ -92,6 +92,16 @@ public sealed class StartupTests : IDisposable
     }
 
     [Fact]
+    public void AboutWindowShowsTheAssemblysProductAndDescription()
+    {
+        using (var about = new AboutForm())
+        {
+            Assert.Equal("PlagiarismFinder", Private.Get<KryptonLabel>(about, "labelProductName").Text);
+            Assert.StartsWith("Checks documents", Private.Get<TextBox>(about, "textBoxDescription").Text);
+        }
+    }
+
+    [Fact]
     public void AFileOpenedElsewhereForWritingIsLocked()
     {
         string path = Path.GetTempFileName();
