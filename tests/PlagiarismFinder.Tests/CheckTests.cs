@@ -28,21 +28,10 @@ public sealed class CheckTests : IDisposable
         Index.Clear();
     }
 
-    private static MainWindow WindowWith(params string[] texts)
-    {
-        var window = new MainWindow();
-        foreach (var text in texts)
-        {
-            Clipboard.SetText(text);
-            window.Click("_addDocFromClipboard_Click");
-        }
-        return window;
-    }
-
     [Fact]
     public void FastCheckGivesTheMatchedShareAndEachSourceWithItsShare()
     {
-        using (var window = WindowWith(Copied))
+        using (var window = MainWindow.With(Copied))
         {
             window.Check();
 
@@ -67,7 +56,7 @@ public sealed class CheckTests : IDisposable
         }
         Settings.Default.autosaveReport = true;
         Settings.Default.autosaveReportFolder = Path.Combine(Path.GetTempPath(), "tests-reports");
-        using (var window = WindowWith(Copied))
+        using (var window = MainWindow.With(Copied))
         {
             window.Check();
         }
@@ -84,7 +73,7 @@ public sealed class CheckTests : IDisposable
     [Fact]
     public void ThoroughCheckRunsToItsEnd()
     {
-        using (var window = WindowWith(Copied))
+        using (var window = MainWindow.With(Copied))
         {
             window.Get<KryptonRadioButton>("_thoroughCheckRadio").Checked = true;
 
@@ -98,7 +87,7 @@ public sealed class CheckTests : IDisposable
     [Fact]
     public void CheckWithEveryEngineUntickedWarnsAndDoesNothing()
     {
-        using (var window = WindowWith(Copied))
+        using (var window = MainWindow.With(Copied))
         {
             foreach (var box in new[] { "AskCheckbox", "BingCheckbox", "YahooCheckbox", "GoogleCheckbox", "GoogleBooksCheckbox", "WikipediaCheckbox" })
             {
@@ -113,7 +102,7 @@ public sealed class CheckTests : IDisposable
     [Fact]
     public void TrialChecksTheFirstDocumentOnlyAndOnceASession()
     {
-        using (var window = WindowWith(Copied, Copied))
+        using (var window = MainWindow.With(Copied, Copied))
         {
             Assert.Equal(2, window.Check().Count);
             Assert.Equal(CheckStatus.CHECKED, MainWindow.Documents[0].CurrentStatus);

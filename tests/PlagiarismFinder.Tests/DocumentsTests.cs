@@ -16,17 +16,6 @@ using PageSize = UglyToad.PdfPig.Content.PageSize;
 
 public sealed class DocumentsTests
 {
-    private static MainWindow WindowWith(params string[] texts)
-    {
-        var window = new MainWindow();
-        foreach (var text in texts)
-        {
-            Clipboard.SetText(text);
-            window.Click("_addDocFromClipboard_Click");
-        }
-        return window;
-    }
-
     private static string Order(MainWindow window)
     {
         var documents = window.Get<BindingSource>("_appBindingSource");
@@ -72,7 +61,7 @@ public sealed class DocumentsTests
     [Fact]
     public void UpDownAndRemoveKeepTheOrderAndTheSelection()
     {
-        using (var window = WindowWith("a", "b", "c", "d"))
+        using (var window = MainWindow.With("a", "b", "c", "d"))
         {
             window.Select(0);
             window.Click("_moveDocAbove_Click");

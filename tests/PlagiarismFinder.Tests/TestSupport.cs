@@ -38,6 +38,20 @@ internal sealed class MainWindow : IDisposable
         Call("RestoreCheckMethod");
     }
 
+    /// <summary>
+    /// A window with a document for each text, pasted from the clipboard.
+    /// </summary>
+    public static MainWindow With(params string[] texts)
+    {
+        var window = new MainWindow();
+        foreach (var text in texts)
+        {
+            Clipboard.SetText(text);
+            window.Click("_addDocFromClipboard_Click");
+        }
+        return window;
+    }
+
     private static void CreateHandles(Control control)
     {
         control.Handle.ToString();
