@@ -457,7 +457,10 @@ public sealed class PlagiarismForm : KryptonForm
         {
             // the lesser proccessor the better, a try to garantuee that proccess will stop by user
             if (_checkBackgroundWorker.CancellationPending)
+            {
+                e.Cancel = true;
                 return;
+            }
 
             // restriction to trial users, they have to buy full version to proceed checking second document
             if (!isCheckActive && j == 1)

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -110,6 +111,29 @@ public sealed class CheckTests : IDisposable
 
             window.Select(1);
             Assert.Single(window.Check());
+            Assert.Equal(CheckStatus.NOTCHECKED, MainWindow.Documents[1].CurrentStatus);
+        }
+    }
+
+    [Fact]
+    public void CancelDuringTheFirstDocumentStopsBeforeTheNextAndIsReportedAsCancelled()
+    {
+        using (var window = MainWindow.With(Copied, Copied))
+        {
+            var cancelled = false;
+            window.Get<BackgroundWorker>("_checkBackgroundWorker").RunWorkerCompleted += (sender, e) => cancelled = e.Cancelled;
+
+            var messages = window.Check(() =>
+            {
+                // The worker waits on this thread to end the first document, so Cancel comes
+                // while that document is being checked.
+                Ui.WaitUntil(() => MainWindow.Documents[0].CurrentStatus != CheckStatus.NOTCHECKED);
+                window.Click("_cancelBtn_Click");
+            });
+
+            Assert.True(cancelled);
+            Assert.Single(messages);
+            Assert.Equal(CheckStatus.CHECKED, MainWindow.Documents[0].CurrentStatus);
             Assert.Equal(CheckStatus.NOTCHECKED, MainWindow.Documents[1].CurrentStatus);
         }
     }

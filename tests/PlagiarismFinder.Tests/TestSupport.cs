@@ -87,15 +87,17 @@ internal sealed class MainWindow : IDisposable
     }
 
     /// <summary>
-    /// Clicks Check and waits for the check to end; returns the message boxes it showed.
+    /// Clicks Check, runs the given action and waits for the check to end; returns the message
+    /// boxes it showed.
     /// </summary>
-    public List<string> Check()
+    public List<string> Check(Action whileChecking = null)
     {
         var worker = Get<BackgroundWorker>("_checkBackgroundWorker");
         var active = typeof(PlagiarismForm).GetField("isProcessActive", Members);
         return Dialogs.Answer(() =>
         {
             Click("_checkBtn_Click");
+            whileChecking?.Invoke();
             Ui.WaitUntil(() => !worker.IsBusy && !(bool)active.GetValue(null));
         });
     }
