@@ -472,10 +472,11 @@ public sealed class PlagiarismForm : KryptonForm
             _progressIndex = 1;
             progressSlice = j;
 
-            // Selecting the row moves the binding source's Current, so the GetCurrentDocument
-            // calls below resolve to document j.
+            // Moving the binding source's Current to row j makes the GetCurrentDocument calls below
+            // resolve to document j.
             _resultsTable.Invoke(new MethodInvoker(() =>
             {
+                _appBindingSource.Position = j;
                 // setting row index selection, so user could see which document is being checked
                 _resultsTable.Rows[j].Selected = true;
             }));

@@ -105,6 +105,8 @@ public sealed class CheckTests : IDisposable
     {
         using (var window = MainWindow.With(Copied, Copied))
         {
+            // The check starts at the first document, whichever is selected.
+            window.Select(1);
             Assert.Equal(2, window.Check().Count);
             Assert.Equal(CheckStatus.CHECKED, MainWindow.Documents[0].CurrentStatus);
             Assert.Equal(CheckStatus.NOTCHECKED, MainWindow.Documents[1].CurrentStatus);
