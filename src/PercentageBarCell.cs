@@ -38,7 +38,7 @@ internal sealed partial class PercentageBarCell : DataGridViewImageCell
         int index = Convert.ToInt32(value);
         // Percent becomes a fraction. For example, 45 gives 0.45.
         float fraction = ((float)index) / 100f;
-        new SolidBrush(cellStyle.BackColor);
+        Brush backBrush = new SolidBrush(cellStyle.BackColor);
         Brush textBrush = new SolidBrush(cellStyle.ForeColor);
         // The base cell paints background, borders and selection, but not its image content, which
         // would cover the bar.
@@ -104,17 +104,25 @@ internal sealed partial class PercentageBarCell : DataGridViewImageCell
         {
             // The bar starts 2px inside the cell, is 5px shorter than the cell, and spans at most
             // 80% of its width. For example, 45% of a 100px cell gives 36px.
-            graphics.FillRectangle(new SolidBrush(customColor), (int)(cellBounds.X + 2), (int)(cellBounds.Y + 2), Convert.ToInt32((double)((fraction * cellBounds.Width) * 0.8)), (cellBounds.Height / 1) - 5);
+            using (Brush barBrush = new SolidBrush(customColor))
+            {
+                graphics.FillRectangle(barBrush, (int)(cellBounds.X + 2), (int)(cellBounds.Y + 2), Convert.ToInt32((double)((fraction * cellBounds.Width) * 0.8)), (cellBounds.Height / 1) - 5);
+            }
             graphics.DrawString(index.ToString() + "%", cellStyle.Font, textBrush, x, y);
         }
         else if (base.DataGridView.CurrentRow.Index == rowIndex)
         {
-            graphics.DrawString(index.ToString() + "%", cellStyle.Font, new SolidBrush(cellStyle.SelectionForeColor), x, x);
+            using (Brush selectionBrush = new SolidBrush(cellStyle.SelectionForeColor))
+            {
+                graphics.DrawString(index.ToString() + "%", cellStyle.Font, selectionBrush, x, y);
+            }
         }
         else
         {
             graphics.DrawString(index.ToString() + "%", cellStyle.Font, textBrush, x, y);
         }
+        backBrush.Dispose();
+        textBrush.Dispose();
     }
 
     public override object Clone()

@@ -23,7 +23,7 @@ public sealed class PercentageBarColumn : DataGridViewImageColumn
         {
             // Rejects templates that are not PercentageBarCell. null is allowed and clears the
             // template.
-            if ((value != null) && !value.GetType().IsAssignableFrom(typeof(PercentageBarCell)))
+            if ((value != null) && !typeof(PercentageBarCell).IsAssignableFrom(value.GetType()))
             {
                 throw new InvalidCastException("Value provided for CellTemplate must be of type PDFCommon.PDFReport.CustomDGVCell or derive from it.");
             }

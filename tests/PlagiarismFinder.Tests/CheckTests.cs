@@ -45,6 +45,7 @@ public sealed class CheckTests : IDisposable
             Assert.Equal(100, window.Get<ProgressBar>("_progressBar").Value);
             Assert.True(window.Get<KryptonButton>("_reportBtn").Enabled);
             Assert.NotEqual(0, PercentageBarColumn.DefaultBarColor.A);
+            Assert.Throws<InvalidCastException>(() => new PercentageBarColumn().CellTemplate = new DataGridViewImageCell());
         }
     }
 
