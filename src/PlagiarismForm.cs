@@ -311,21 +311,35 @@ public sealed class PlagiarismForm : KryptonForm
 
         if (File.Exists(pdfFilePath))
         {
-            PdfReader pdfReader = new PdfReader(pdfFilePath);
-
-            // iTextSharp numbers pages from 1, so the loop runs from 1 up to NumberOfPages
-            // inclusive.
-            for (int page = 1; page <= pdfReader.NumberOfPages; page++)
+            PdfReader pdfReader = null;
+            try
             {
-                iTextSharp.text.pdf.parser.ITextExtractionStrategy i = new iTextSharp.text.pdf.parser.SimpleTextExtractionStrategy();
-                string parsedPage = iTextSharp.text.pdf.parser.PdfTextExtractor.GetTextFromPage(pdfReader, page, i);
-                // Each page is run through the system default encoding and back to UTF-8 before
-                // cleanup. The pages are then joined with no separator.
-                parsedPage = Encoding.UTF8.GetString(Encoding.Convert(Encoding.Default, Encoding.UTF8, Encoding.Default.GetBytes(parsedPage)));
-                parsedPage = parsedPage.Replace(StringDecryptor.DecodeString(-1377861103), StringDecryptor.DecodeString(-1377861113)).Replace(StringDecryptor.DecodeString(-1377861108), string.Empty);
-                text.Append(parsedPage);
+                pdfReader = new PdfReader(pdfFilePath);
+
+                // iTextSharp numbers pages from 1, so the loop runs from 1 up to NumberOfPages
+                // inclusive.
+                for (int page = 1; page <= pdfReader.NumberOfPages; page++)
+                {
+                    iTextSharp.text.pdf.parser.ITextExtractionStrategy i = new iTextSharp.text.pdf.parser.SimpleTextExtractionStrategy();
+                    string parsedPage = iTextSharp.text.pdf.parser.PdfTextExtractor.GetTextFromPage(pdfReader, page, i);
+                    // Each page is run through UTF-8 and back before cleanup, which keeps every
+                    // character. The pages are then joined with no separator.
+                    parsedPage = Encoding.UTF8.GetString(Encoding.Convert(Encoding.UTF8, Encoding.UTF8, Encoding.UTF8.GetBytes(parsedPage)));
+                    parsedPage = parsedPage.Replace(StringDecryptor.DecodeString(-1377861103), StringDecryptor.DecodeString(-1377861113)).Replace(StringDecryptor.DecodeString(-1377861108), string.Empty);
+                    text.Append(parsedPage);
+                }
             }
-            pdfReader.Close();
+            catch (Exception)
+            {
+                MessageBox.Show(string.Format(strings.ErrorOpeningFile, Path.GetFileName(pdfFilePath)),
+                                Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                // As in LoadDocFile, a file that cannot be read gives null, which DataThreadLoadFiles skips.
+                return null;
+            }
+            finally
+            {
+                if (pdfReader != null) pdfReader.Close();
+            }
         }
         return text.ToString();
     }

@@ -105,6 +105,11 @@ public sealed class DocumentsTests
 
             Assert.Contains("Harbour lights at dusk", text);
             Assert.Contains("Gulls over the pier", text);
+
+            // A file that cannot be read is reported and gives no text.
+            File.WriteAllText(path, "%PDF-1.4 not a PDF");
+            Assert.Single(Dialogs.Answer(() => text = window.Form.ExtractPdfText(path)));
+            Assert.Null(text);
         }
         File.Delete(path);
     }
