@@ -1006,6 +1006,8 @@ public sealed class PlagiarismForm : KryptonForm
         {
             string htmlBody = webBrowser1.Document.Body.InnerText;
             string domain = webBrowser1.Document.Domain;
+            // Each load makes its own browser, which is done with once its page is read.
+            webBrowser1.Dispose();
 
             appDataList.Add(new Document() { Text = htmlBody, FilePath = domain, SearchResult = new List<PlagiarismSearchResultData>(), FileExtension = string.Empty });
 

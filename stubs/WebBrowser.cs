@@ -11,7 +11,7 @@ using System.Threading;
 using System.Windows.Forms;
 using HtmlAgilityPack;
 
-public class WebBrowser
+public class WebBrowser : IDisposable
 {
     private const string BlockElements = " p div br li tr td th h1 h2 h3 h4 h5 h6 ul ol table pre blockquote section article header footer ";
 
@@ -49,6 +49,13 @@ public class WebBrowser
                 DocumentCompleted?.Invoke(this, new WebBrowserDocumentCompletedEventArgs(Url));
             }, null);
         });
+    }
+
+    /// Lets go of the page and of the handlers.
+    public void Dispose()
+    {
+        Document = null;
+        DocumentCompleted = null;
     }
 
     private static PageDocument Fetch(Uri url)
