@@ -119,13 +119,12 @@ public sealed class PlagiarismReportForm : KryptonForm {
 
 		}
 		{
-			// The Others slice shows the average of the small results, not their sum. For example,
-			// 2% and 4% give a 3% slice. The count check also keeps Average from running on an
-			// empty sequence, which would throw.
+			// The Others slice shows the sum of the small results. For example, 2% and 4% give a 6%
+			// slice. The count check also keeps an empty Others slice off the pie.
 			if (smallResults.Count > 0) {
 				var othersPoint = new DataPoint();
 				othersPoint.Label = PFSearch.strings.Others;
-				othersPoint.YValues[0] = System.Convert.ToDouble(smallResults.Select(r => r.Percentage).Average());
+				othersPoint.YValues[0] = System.Convert.ToDouble(smallResults.Select(r => r.Percentage).Sum());
 				this.chart1.Series[0].Points.Add(othersPoint);
 			}
 		}
@@ -538,21 +537,21 @@ public sealed class PlagiarismReportForm : KryptonForm {
 		var fontPath = System.IO.Path.Combine(fontsDirectory, "Verdana.ttf");
 		// In iTextSharp, style 4 is underline. Alignment 1 centres a paragraph and 0 aligns it
 		// left.
-		var titleParagraph = new iTextSharp.text.Paragraph(string.Format(global::PFSearch.strings.ReportTitle, base.ProductName) + " ", iTextSharp.text.FontFactory.GetFont(fontPath, "İdentity-H", 30f, 4, iTextSharp.text.BaseColor.DARK_GRAY));
+		var titleParagraph = new iTextSharp.text.Paragraph(string.Format(global::PFSearch.strings.ReportTitle, base.ProductName) + " ", iTextSharp.text.FontFactory.GetFont(fontPath, "Identity-H", 30f, 4, iTextSharp.text.BaseColor.DARK_GRAY));
 		titleParagraph.Alignment = 1;
 		pdfDocument.Add(titleParagraph);
-		var sourceParagraph = new iTextSharp.text.Paragraph(" " + global::PFSearch.strings.CheckedSource + " : " + System.IO.Path.GetFileName(this.document.FilePath), iTextSharp.text.FontFactory.GetFont(fontPath, "İdentity-H", 15f, 0, iTextSharp.text.BaseColor.GRAY));
+		var sourceParagraph = new iTextSharp.text.Paragraph(" " + global::PFSearch.strings.CheckedSource + " : " + System.IO.Path.GetFileName(this.document.FilePath), iTextSharp.text.FontFactory.GetFont(fontPath, "Identity-H", 15f, 0, iTextSharp.text.BaseColor.GRAY));
 		sourceParagraph.Alignment = 1;
 		pdfDocument.Add(sourceParagraph);
-		var totalParagraph = new iTextSharp.text.Paragraph(global::PFSearch.strings.TotalPlagiarizedContent, iTextSharp.text.FontFactory.GetFont(fontPath, "İdentity-H", 20f, 0, iTextSharp.text.BaseColor.DARK_GRAY));
+		var totalParagraph = new iTextSharp.text.Paragraph(global::PFSearch.strings.TotalPlagiarizedContent, iTextSharp.text.FontFactory.GetFont(fontPath, "Identity-H", 20f, 0, iTextSharp.text.BaseColor.DARK_GRAY));
 		totalParagraph.Alignment = 1;
 		pdfDocument.Add(totalParagraph);
 		// The PDF uses its own thresholds: above 80 red, above 50 orange, above 30 yellow,
 		// otherwise green. So 45% is yellow here but orange in the window.
-		var percentageParagraph = new iTextSharp.text.Paragraph(this.document.PlagiarismPercentage.ToString("0.###") + "%", iTextSharp.text.FontFactory.GetFont(fontPath, "İdentity-H", 80f, 0, this.document.PlagiarismPercentage > 80 ? iTextSharp.text.BaseColor.RED : this.document.PlagiarismPercentage > 50 ? iTextSharp.text.BaseColor.ORANGE : this.document.PlagiarismPercentage > 30 ? iTextSharp.text.BaseColor.YELLOW : iTextSharp.text.BaseColor.GREEN));
+		var percentageParagraph = new iTextSharp.text.Paragraph(this.document.PlagiarismPercentage.ToString("0.###") + "%", iTextSharp.text.FontFactory.GetFont(fontPath, "Identity-H", 80f, 0, this.document.PlagiarismPercentage > 80 ? iTextSharp.text.BaseColor.RED : this.document.PlagiarismPercentage > 50 ? iTextSharp.text.BaseColor.ORANGE : this.document.PlagiarismPercentage > 30 ? iTextSharp.text.BaseColor.YELLOW : iTextSharp.text.BaseColor.GREEN));
 		percentageParagraph.Alignment = 1;
 		pdfDocument.Add(percentageParagraph);
-		var sourcesParagraph = new iTextSharp.text.Paragraph(" " + global::PFSearch.strings.Sources, iTextSharp.text.FontFactory.GetFont(fontPath, "İdentity-H", 20f, 0, iTextSharp.text.BaseColor.GRAY));
+		var sourcesParagraph = new iTextSharp.text.Paragraph(" " + global::PFSearch.strings.Sources, iTextSharp.text.FontFactory.GetFont(fontPath, "Identity-H", 20f, 0, iTextSharp.text.BaseColor.GRAY));
 		sourcesParagraph.Alignment = 0;
 		pdfDocument.Add(sourcesParagraph);
 		var chartStream = new System.IO.MemoryStream();
@@ -570,7 +569,7 @@ public sealed class PlagiarismReportForm : KryptonForm {
 		}
 		pdfDocument.Add(resultList);
 		{
-			var thankYouParagraph = new iTextSharp.text.Paragraph(" " + string.Format(global::PFSearch.strings.ThankYou, base.ProductName), iTextSharp.text.FontFactory.GetFont(fontPath, "İdentity-H", 20f, 0, iTextSharp.text.BaseColor.GRAY));
+			var thankYouParagraph = new iTextSharp.text.Paragraph(" " + string.Format(global::PFSearch.strings.ThankYou, base.ProductName), iTextSharp.text.FontFactory.GetFont(fontPath, "Identity-H", 20f, 0, iTextSharp.text.BaseColor.GRAY));
 			thankYouParagraph.Alignment = 0;
 			pdfDocument.Add(thankYouParagraph);
 			// Close is what finishes and writes the PDF. It must stay after the last Add.
