@@ -58,7 +58,7 @@ public sealed class PlagiarismForm : KryptonForm
     private KryptonButton _credentialsBtn;
     private KryptonButton _supportBtn;
     private KryptonButton _webPageBtn;
-    private KryptonButton _urlrload;
+    private KryptonButton _loadUrl;
     private KryptonButton _loadFile;
     private Panel _settingsPanel;
     private Panel _buttonsPanel;
@@ -436,7 +436,7 @@ public sealed class PlagiarismForm : KryptonForm
         // flags for user interface logic
         isProcessActive = true;
         // all buttons disable while checking
-        _reportBtn.Enabled = _checkBtn.Enabled = _credentialsBtn.Enabled = _supportBtn.Enabled = _webPageBtn.Enabled = _loadFile.Enabled = _urlrload.Enabled = _resultsGroup.Enabled = _settingsPanel.Enabled = false;
+        _reportBtn.Enabled = _checkBtn.Enabled = _credentialsBtn.Enabled = _supportBtn.Enabled = _webPageBtn.Enabled = _loadFile.Enabled = _loadUrl.Enabled = _resultsGroup.Enabled = _settingsPanel.Enabled = false;
         _cancelBtn.Enabled = true;
         _progressBar.Value = 0;
         checkProgressBar = true;
@@ -701,7 +701,7 @@ public sealed class PlagiarismForm : KryptonForm
         _supportBtn.Enabled =
         _webPageBtn.Enabled =
         _loadFile.Enabled =
-        _urlrload.Enabled =
+        _loadUrl.Enabled =
         _reportBtn.Enabled =
         _settingsGroup.Enabled =
         _settingsPanel.Enabled =
@@ -906,12 +906,12 @@ public sealed class PlagiarismForm : KryptonForm
 
     #region SettingsVisualTriggers
 
-    private void checkBox3_CheckedChanged(object sender, EventArgs e)
+    private void _thoroughCheckRadio_CheckedChanged(object sender, EventArgs e)
     {
         _accuracyText.Enabled = true;
     }
 
-    private void checkBox2_CheckedChanged(object sender, EventArgs e)
+    private void _fastCheckRadio_CheckedChanged(object sender, EventArgs e)
     {
         _accuracyText.Enabled = false;
     }
@@ -923,7 +923,7 @@ public sealed class PlagiarismForm : KryptonForm
     /// </summary>
     /// <param name="sender"></param>
     /// <param name="e"></param>
-    private void _pasteFromDoc_Click(object sender, EventArgs e)
+    private void _loadFile_Click(object sender, EventArgs e)
     {
         OpenFileDialog ofd = new OpenFileDialog();
         ofd.Filter = StringDecryptor.DecodeString(-1377861346);
@@ -990,24 +990,24 @@ public sealed class PlagiarismForm : KryptonForm
     }
 
     /// Handle operations on HTML loaded by WebBrowser
-    private void webBrowser1_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
+    private void webBrowser_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
     {
-        WebBrowser webBrowser1 = (WebBrowser)sender;
+        WebBrowser webBrowser = (WebBrowser)sender;
 
-        webBrowser1.ScriptErrorsSuppressed = true;
-        if (webBrowser1.Document == null)
+        webBrowser.ScriptErrorsSuppressed = true;
+        if (webBrowser.Document == null)
         {
             return;
         }
 
         // DocumentCompleted also fires for frames. Only the event for the top-level URL adds the
         // page text.
-        if (e.Url.Equals(webBrowser1.Url))
+        if (e.Url.Equals(webBrowser.Url))
         {
-            string htmlBody = webBrowser1.Document.Body.InnerText;
-            string domain = webBrowser1.Document.Domain;
+            string htmlBody = webBrowser.Document.Body.InnerText;
+            string domain = webBrowser.Document.Domain;
             // Each load makes its own browser, which is done with once its page is read.
-            webBrowser1.Dispose();
+            webBrowser.Dispose();
 
             appDataList.Add(new Document() { Text = htmlBody, FilePath = domain, SearchResult = new List<PlagiarismSearchResultData>(), FileExtension = string.Empty });
 
@@ -1021,7 +1021,7 @@ public sealed class PlagiarismForm : KryptonForm
     /// </summary>
     /// <param name="sender">Sender</param>
     /// <param name="e">Event data</param>
-    private void _urlrload_Click(object sender, EventArgs e)
+    private void _loadUrl_Click(object sender, EventArgs e)
     {
         var urlForm = new InputDialog();
         DialogResult result = urlForm.ShowDialog();
@@ -1035,7 +1035,7 @@ public sealed class PlagiarismForm : KryptonForm
             {
                 WebBrowser wb = new WebBrowser();
                 wb.ScriptErrorsSuppressed = true;
-                wb.DocumentCompleted += webBrowser1_DocumentCompleted;
+                wb.DocumentCompleted += webBrowser_DocumentCompleted;
                 wb.Navigate(requestURL);
             }
             catch (System.Exception ex)
@@ -1062,7 +1062,7 @@ public sealed class PlagiarismForm : KryptonForm
 
     #region Hide and Show UI pasets in tray
 
-    private void trayIcon_MouseClick_1(object sender, MouseEventArgs e)
+    private void systemIcon_MouseDoubleClick(object sender, MouseEventArgs e)
     {
         Show();
         WindowState = FormWindowState.Normal;
@@ -1070,13 +1070,13 @@ public sealed class PlagiarismForm : KryptonForm
         systemIcon.Visible = true;
     }
 
-    private void linkLabel10_Click(object sender, EventArgs e)
+    private void _trayExitItem_Click(object sender, EventArgs e)
     {
         // formas aizvēršanas notikuma icializēšana
         Close();
     }
 
-    private void linkLabel9_Click(object sender, EventArgs e)
+    private void _trayShowItem_Click(object sender, EventArgs e)
     {
         // isaukt formu
         Show();
@@ -1087,7 +1087,7 @@ public sealed class PlagiarismForm : KryptonForm
 
     #endregion Hide and Show UI pasets in tray
 
-    private void linkLabel2_Click_1(object sender, EventArgs e)
+    private void _ignoredUrlsLink_LinkClicked(object sender, EventArgs e)
     {
         var IgnoredUrlsForm = new ListEditorForm(ignoredUrsList != null ? ignoredUrsList.Distinct().ToList() : new List<string>());
         DialogResult result = IgnoredUrlsForm.ShowDialog();
@@ -1293,7 +1293,7 @@ public sealed class PlagiarismForm : KryptonForm
         _moveToDown = new KryptonButton();
         _removeDocBtn = new KryptonButton();
         _loadFile = new KryptonButton();
-        _urlrload = new KryptonButton();
+        _loadUrl = new KryptonButton();
         _pasteToDoc = new KryptonButton();
         _editorContainerPanel = new KryptonPanel();
         _editorPanel = new KryptonPanel();
@@ -1383,7 +1383,7 @@ public sealed class PlagiarismForm : KryptonForm
         resources.ApplyResources(_ignoredUrlsLink, StringDecryptor.DecodeString(-1377858366));
         _ignoredUrlsLink.Name = StringDecryptor.DecodeString(-1377858366);
         _ignoredUrlsLink.Values.Text = resources.GetString(StringDecryptor.DecodeString(-1377858499));
-        _ignoredUrlsLink.LinkClicked += linkLabel2_Click_1;
+        _ignoredUrlsLink.LinkClicked += _ignoredUrlsLink_LinkClicked;
         // 
         // WikipediaCheckbox
         // 
@@ -1448,14 +1448,14 @@ public sealed class PlagiarismForm : KryptonForm
         resources.ApplyResources(_thoroughCheckRadio, StringDecryptor.DecodeString(-1377858213));
         _thoroughCheckRadio.Name = StringDecryptor.DecodeString(-1377858213);
         _thoroughCheckRadio.Values.Text = resources.GetString(StringDecryptor.DecodeString(-1377857857));
-        _thoroughCheckRadio.CheckedChanged += checkBox3_CheckedChanged;
+        _thoroughCheckRadio.CheckedChanged += _thoroughCheckRadio_CheckedChanged;
         // 
         // _fastCheckRadio
         // 
         resources.ApplyResources(_fastCheckRadio, StringDecryptor.DecodeString(-1377857913));
         _fastCheckRadio.Name = StringDecryptor.DecodeString(-1377857913);
         _fastCheckRadio.Values.Text = resources.GetString(StringDecryptor.DecodeString(-1377857796));
-        _fastCheckRadio.CheckedChanged += checkBox2_CheckedChanged;
+        _fastCheckRadio.CheckedChanged += _fastCheckRadio_CheckedChanged;
         // 
         // _accuracyText
         // 
@@ -1691,7 +1691,7 @@ public sealed class PlagiarismForm : KryptonForm
         _resultsGroup.Panel.Controls.Add(_moveToDown);
         _resultsGroup.Panel.Controls.Add(_removeDocBtn);
         _resultsGroup.Panel.Controls.Add(_loadFile);
-        _resultsGroup.Panel.Controls.Add(_urlrload);
+        _resultsGroup.Panel.Controls.Add(_loadUrl);
         _resultsGroup.Panel.Controls.Add(_pasteToDoc);
         _resultsGroup.StateDisabled.Back.Color1 = Color.White;
         _resultsGroup.StateNormal.Back.Color1 = Color.White;
@@ -1749,15 +1749,15 @@ public sealed class PlagiarismForm : KryptonForm
         _loadFile.Name = StringDecryptor.DecodeString(-1377858656);
         _loadFile.Values.Image = (Image)resources.GetObject(StringDecryptor.DecodeString(-1377858658));
         _loadFile.Values.Text = resources.GetString(StringDecryptor.DecodeString(-1377858575));
-        _loadFile.Click += _pasteFromDoc_Click;
+        _loadFile.Click += _loadFile_Click;
         // 
-        // _urlrload
+        // _loadUrl
         // 
-        resources.ApplyResources(_urlrload, StringDecryptor.DecodeString(-1377858605));
-        _urlrload.Name = StringDecryptor.DecodeString(-1377858605);
-        _urlrload.Values.Image = (Image)resources.GetObject(StringDecryptor.DecodeString(-1377858612));
-        _urlrload.Values.Text = resources.GetString(StringDecryptor.DecodeString(-1377858774));
-        _urlrload.Click += _urlrload_Click;
+        resources.ApplyResources(_loadUrl, StringDecryptor.DecodeString(-1377858605));
+        _loadUrl.Name = StringDecryptor.DecodeString(-1377858605);
+        _loadUrl.Values.Image = (Image)resources.GetObject(StringDecryptor.DecodeString(-1377858612));
+        _loadUrl.Values.Text = resources.GetString(StringDecryptor.DecodeString(-1377858774));
+        _loadUrl.Click += _loadUrl_Click;
         // 
         // _pasteToDoc
         // 
@@ -1813,7 +1813,7 @@ public sealed class PlagiarismForm : KryptonForm
         // 
         systemIcon.ContextMenuStrip = _trayMenu;
         resources.ApplyResources(systemIcon, StringDecryptor.DecodeString(-1377856283));
-        systemIcon.MouseDoubleClick += trayIcon_MouseClick_1;
+        systemIcon.MouseDoubleClick += systemIcon_MouseDoubleClick;
         // 
         // _trayMenu
         // 
@@ -1829,7 +1829,7 @@ public sealed class PlagiarismForm : KryptonForm
         // 
         _trayShowItem.Name = StringDecryptor.DecodeString(-1377856310);
         resources.ApplyResources(_trayShowItem, StringDecryptor.DecodeString(-1377856310));
-        _trayShowItem.Click += linkLabel9_Click;
+        _trayShowItem.Click += _trayShowItem_Click;
         // 
         // _trayMenuSeparator
         // 
@@ -1840,7 +1840,7 @@ public sealed class PlagiarismForm : KryptonForm
         // 
         _trayExitItem.Name = StringDecryptor.DecodeString(-1377856491);
         resources.ApplyResources(_trayExitItem, StringDecryptor.DecodeString(-1377856491));
-        _trayExitItem.Click += linkLabel10_Click;
+        _trayExitItem.Click += _trayExitItem_Click;
         // 
         // PlagiarismForm
         // 

@@ -39,7 +39,7 @@ public sealed class DocumentsTests
             window.Click("_addDocFromClipboard_Click");
             Dialogs.Answer(() =>
             {
-                window.Click("_urlrload_Click");
+                window.Click("_loadUrl_Click");
                 Ui.WaitUntil(() => MainWindow.Documents.Count == 3);
             }, dialog =>
             {
@@ -150,7 +150,7 @@ public sealed class DocumentsTests
 
     private static void EditIgnoredAddresses(MainWindow window, string text, DialogResult button)
     {
-        Dialogs.Answer(() => window.Call("linkLabel2_Click_1", null, EventArgs.Empty), dialog =>
+        Dialogs.Answer(() => window.Call("_ignoredUrlsLink_LinkClicked", null, EventArgs.Empty), dialog =>
         {
             Ui.Find<KryptonTextBox>(dialog).Text = text;
             Ui.Find<KryptonButton>(dialog, b => b.DialogResult == button).PerformClick();
