@@ -400,7 +400,7 @@ public sealed class PlagiarismForm : KryptonForm
         return true;
     }
 
-    #region 1
+    #region Check
 
     private void _checkBtn_Click(object sender, EventArgs e)
     {
@@ -443,7 +443,7 @@ public sealed class PlagiarismForm : KryptonForm
         _checkBackgroundWorker.RunWorkerAsync();
     }
 
-    #endregion 1
+    #endregion Check
 
     #region checkBackgroundWorker
 
@@ -673,7 +673,7 @@ public sealed class PlagiarismForm : KryptonForm
 
     #endregion checkBackgroundWorker
 
-    #region 4
+    #region Cancel
 
     /// <summary>
     /// This only requests cancellation. The worker stops at the start of the next document, and
@@ -685,7 +685,7 @@ public sealed class PlagiarismForm : KryptonForm
         _checkBackgroundWorker.CancelAsync();
     }
 
-    #endregion 4
+    #endregion Cancel
 
     #region RestoreUI
 
