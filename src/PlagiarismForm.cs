@@ -89,7 +89,7 @@ public sealed class PlagiarismForm : KryptonForm
     private BackgroundWorker _checkBackgroundWorker = new BackgroundWorker();
     private string defaultRTFValue = string.Empty;
     private int defaultChecksLimit = 10;
-    private List<string> ignoredUrsList = new List<string>();
+    private List<string> ignoredUrlsList = new List<string>();
 
     #region Constructor
 
@@ -460,7 +460,7 @@ public sealed class PlagiarismForm : KryptonForm
                 IsUsingGoogleBooks = Settings.Default.useGbooks,
                 IsUsingGoogleScholar = Settings.Default.usegSchool,
                 IsUsingWikipedia = Settings.Default.useWiki,
-                RestrictedUrs = ignoredUrsList,
+                RestrictedUrls = ignoredUrlsList,
                 IsFastCheck = Settings.Default.checkIntensity == 0,
                 ShingleLength = Settings.Default.accuracy
             };
@@ -1089,11 +1089,11 @@ public sealed class PlagiarismForm : KryptonForm
 
     private void _ignoredUrlsLink_LinkClicked(object sender, EventArgs e)
     {
-        var IgnoredUrlsForm = new ListEditorForm(ignoredUrsList != null ? ignoredUrsList.Distinct().ToList() : new List<string>());
-        DialogResult result = IgnoredUrlsForm.ShowDialog();
+        var ignoredUrlsForm = new ListEditorForm(ignoredUrlsList != null ? ignoredUrlsList.Distinct().ToList() : new List<string>());
+        DialogResult result = ignoredUrlsForm.ShowDialog();
         if (result == DialogResult.OK)
         {
-            ignoredUrsList = IgnoredUrlsForm.Items;
+            ignoredUrlsList = ignoredUrlsForm.Items;
         }
     }
 

@@ -15,7 +15,7 @@ namespace PFSearch
         public bool IsUsingGoogleBooks { get; set; }
         public bool IsUsingGoogleScholar { get; set; }
         public bool IsUsingWikipedia { get; set; }
-        public List<string> RestrictedUrs { get; set; }
+        public List<string> RestrictedUrls { get; set; }
         public bool IsFastCheck { get; set; }
         public int ShingleLength { get; set; }
 

@@ -32,7 +32,7 @@ namespace PFSearch
                 using (var command = new NpgsqlCommand(LookupSql, connection))
                 {
                     command.Parameters.AddWithValue("engines", criteria.GetEngineNames().ToArray());
-                    command.Parameters.AddWithValue("restricted", (criteria.RestrictedUrs ?? new List<string>()).ToArray());
+                    command.Parameters.AddWithValue("restricted", (criteria.RestrictedUrls ?? new List<string>()).ToArray());
                     var words = command.Parameters.AddWithValue("words", string.Empty);
                     foreach (var shingle in shingles)
                     {

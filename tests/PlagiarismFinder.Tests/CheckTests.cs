@@ -147,7 +147,7 @@ public sealed class CheckTests : IDisposable
         Index.Add("b-granite", "Bing", "Quartz, PEBBLES and granite!");
         Index.Add("a-granite", "Bing", "the quartz pebbles and granite of the hills");
         Index.Add("0-granite", "Yahoo", "quartz pebbles and granite");
-        var criteria = new CheckCriteria { IsUsingBing = true, RestrictedUrs = new List<string>() };
+        var criteria = new CheckCriteria { IsUsingBing = true, RestrictedUrls = new List<string>() };
 
         var results = new ResultShingleDbLookup().PerformLookup(
             new List<Shingle> { new Shingle("QUARTZ pebbles, and granite"), new Shingle("pebbles quartz and granite") }, criteria);
@@ -162,7 +162,7 @@ public sealed class CheckTests : IDisposable
     [Fact]
     public void LookupLeavesOutIgnoredAddressesAndUntickedEngines()
     {
-        var criteria = new CheckCriteria { IsUsingGoogle = true, RestrictedUrs = new List<string> { Index.Site + "rivers" } };
+        var criteria = new CheckCriteria { IsUsingGoogle = true, RestrictedUrls = new List<string> { Index.Site + "rivers" } };
 
         var results = new ResultShingleDbLookup().PerformLookup(
             new List<Shingle> { new Shingle("carry water from the mountains"), new Shingle("the only natural satellite of") }, criteria);

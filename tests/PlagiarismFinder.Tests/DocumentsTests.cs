@@ -144,7 +144,7 @@ public sealed class DocumentsTests
             EditIgnoredAddresses(window, "http://a.example/\n\n  http://b.example/ ", DialogResult.OK);
             EditIgnoredAddresses(window, "http://c.example/", DialogResult.Cancel);
 
-            Assert.Equal(new[] { "http://a.example/", "http://b.example/" }, window.Get<List<string>>("ignoredUrsList"));
+            Assert.Equal(new[] { "http://a.example/", "http://b.example/" }, window.Get<List<string>>("ignoredUrlsList"));
         }
     }
 
