@@ -114,19 +114,19 @@ public sealed class PlagiarismForm : KryptonForm
         // aktivizējam valodu
         LocalizationHelper.ApplyCulture(this, Settings.Default.locale);
 
-        DataGridViewTextBoxColumn dgColInt = new DataGridViewTextBoxColumn();
-        dgColInt.CellTemplate.Style.SelectionForeColor = Color.Black;
-        dgColInt.DataPropertyName = StringDecryptor.DecodeString(-1377861243);
-        dgColInt.Name = StringDecryptor.DecodeString(-1377861132);
-        dgColInt.Width = 50;
-        dgColInt.Resizable = DataGridViewTriState.False;
-        _resultsTable.Columns.Add(dgColInt);
+        DataGridViewTextBoxColumn nameColumn = new DataGridViewTextBoxColumn();
+        nameColumn.CellTemplate.Style.SelectionForeColor = Color.Black;
+        nameColumn.DataPropertyName = StringDecryptor.DecodeString(-1377861243);
+        nameColumn.Name = StringDecryptor.DecodeString(-1377861132);
+        nameColumn.Width = 50;
+        nameColumn.Resizable = DataGridViewTriState.False;
+        _resultsTable.Columns.Add(nameColumn);
 
-        DataGridViewColumn dgColStr = new PercentageBarColumn();
-        dgColStr.DataPropertyName = StringDecryptor.DecodeString(-1377861125);
-        dgColStr.Name = StringDecryptor.DecodeString(-1377861161);
-        dgColStr.Resizable = DataGridViewTriState.False;
-        _resultsTable.Columns.Add(dgColStr);
+        DataGridViewColumn progressColumn = new PercentageBarColumn();
+        progressColumn.DataPropertyName = StringDecryptor.DecodeString(-1377861125);
+        progressColumn.Name = StringDecryptor.DecodeString(-1377861161);
+        progressColumn.Resizable = DataGridViewTriState.False;
+        _resultsTable.Columns.Add(progressColumn);
 
         // stop loading columns automaticly
         _resultsTable.AutoGenerateColumns = false;
@@ -320,8 +320,8 @@ public sealed class PlagiarismForm : KryptonForm
                 // inclusive.
                 for (int page = 1; page <= pdfReader.NumberOfPages; page++)
                 {
-                    iTextSharp.text.pdf.parser.ITextExtractionStrategy i = new iTextSharp.text.pdf.parser.SimpleTextExtractionStrategy();
-                    string parsedPage = iTextSharp.text.pdf.parser.PdfTextExtractor.GetTextFromPage(pdfReader, page, i);
+                    iTextSharp.text.pdf.parser.ITextExtractionStrategy strategy = new iTextSharp.text.pdf.parser.SimpleTextExtractionStrategy();
+                    string parsedPage = iTextSharp.text.pdf.parser.PdfTextExtractor.GetTextFromPage(pdfReader, page, strategy);
                     // Each page is run through UTF-8 and back before cleanup, which keeps every
                     // character. The pages are then joined with no separator.
                     parsedPage = Encoding.UTF8.GetString(Encoding.Convert(Encoding.UTF8, Encoding.UTF8, Encoding.UTF8.GetBytes(parsedPage)));
@@ -504,20 +504,20 @@ public sealed class PlagiarismForm : KryptonForm
                 progressCheckWordCount = shingles.Count;
                 List<Shingle> shinglesSlicedSplit = TextUtils.GetShinglesForDataLoad(shingles);
 
-                List<List<Shingle>> asyncData2 = TextUtils.SplitList(shinglesSlicedSplit, 10);
+                List<List<Shingle>> shingleParts = TextUtils.SplitList(shinglesSlicedSplit, 10);
                 List<ResultShingle> shinglesSlicedLookup = new List<ResultShingle>();
 
                 // Each chunk is looked up in parallel with its own lookup object, and the results
                 // are gathered into one list.
-                Parallel.ForEach(asyncData2, (pgItems, loop) =>
+                Parallel.ForEach(shingleParts, (part, loop) =>
                 {
-                    ResultShingleDbLookup pgDb = new ResultShingleDbLookup();
-                    var results = pgDb.PerformLookup(pgItems, plCheckCriteria);
+                    ResultShingleDbLookup lookup = new ResultShingleDbLookup();
+                    var results = lookup.PerformLookup(part, plCheckCriteria);
                     // The parts run at once, so they take turns on the shared list.
                     if (results.Count > 0)
                         lock (shinglesSlicedLookup) shinglesSlicedLookup.AddRange(results);
                     // _progressIndex starts at 1, so it counts the finished parts plus one.
-                    _checkBackgroundWorker.ReportProgress(100 * (Interlocked.Increment(ref _progressIndex) - 1) / (asyncData2.Count + 1));
+                    _checkBackgroundWorker.ReportProgress(100 * (Interlocked.Increment(ref _progressIndex) - 1) / (shingleParts.Count + 1));
                 });
 
                 CollectResults(shinglesSlicedLookup, plCheckCriteria);
@@ -546,7 +546,7 @@ public sealed class PlagiarismForm : KryptonForm
             foreach (var shingle in shinglesSliced)
             {
                 // Shingles are split on plain spaces only.
-                var sliceWords = shingle.text.Trim(new char[] { (char)0x20 }).Split(new char[] { (char)0x20 });
+                var sliceWords = shingle.text.Trim(new char[] { ' ' }).Split(new char[] { ' ' });
 
                 // just to make sure this does not happend
                 if (sliceWords.Length == 0 || string.IsNullOrEmpty(shingle.text)) continue;
