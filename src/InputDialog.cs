@@ -79,7 +79,7 @@ public sealed class InputDialog : ComponentFactory.Krypton.Toolkit.KryptonForm
         this.krypton_btn_submit.Click += new EventHandler(this.krypton_btn_submit_Click);
         resources.ApplyResources(this._kryptonTextBoxActivationCode, StringDecryptor.DecodeString(-1377856072));
         this._kryptonTextBoxActivationCode.Name = StringDecryptor.DecodeString(-1377856072);
-        this._kryptonTextBoxActivationCode.Tag = LocalizedResources.GetTagString();
+        this._kryptonTextBoxActivationCode.Tag = LocalizedResources.GetEmptyText();
         this._kryptonTextBoxActivationCode.KeyPress += new KeyPressEventHandler(this._kryptonTextBoxActivationCode_KeyPress);
         resources.ApplyResources(this, StringDecryptor.DecodeString(-1377859988));
         this.AutoScaleMode = AutoScaleMode.Font;

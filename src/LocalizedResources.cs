@@ -35,25 +35,25 @@ internal sealed class LocalizedResources
         resourceCulture = culture;
     }
 
-    internal static Bitmap GetBitmapResource1()
+    internal static Bitmap GetDetailsImage()
     {
         object obj = GetResourceManager().GetObject(StringDecryptor.DecodeString(-1377859812), resourceCulture);
         return (Bitmap)obj;
     }
 
-    internal static Bitmap GetBitmapResource2()
+    internal static Bitmap GetPasteImage()
     {
         object obj = GetResourceManager().GetObject(StringDecryptor.DecodeString(-1377859837), resourceCulture);
         return (Bitmap)obj;
     }
 
-    internal static Bitmap GetBitmapResource3()
+    internal static Bitmap GetSecondLanguageImage()
     {
         object obj = GetResourceManager().GetObject(StringDecryptor.DecodeString(-1377859722), resourceCulture);
         return (Bitmap)obj;
     }
 
-    internal static Bitmap GetBitmapResource4()
+    internal static Bitmap GetThirdLanguageImage()
     {
         object obj = GetResourceManager().GetObject(StringDecryptor.DecodeString(-1377859713), resourceCulture);
         return (Bitmap)obj;
@@ -65,19 +65,19 @@ internal sealed class LocalizedResources
         return (Bitmap)obj;
     }
 
-    internal static Bitmap GetBitmapResource6()
+    internal static Bitmap GetMoveUpImage()
     {
         object obj = GetResourceManager().GetObject(StringDecryptor.DecodeString(-1377859750), resourceCulture);
         return (Bitmap)obj;
     }
 
-    internal static Bitmap GetBitmapResource7()
+    internal static Bitmap GetSavePdfImage()
     {
         object obj = GetResourceManager().GetObject(StringDecryptor.DecodeString(-1377861456), resourceCulture);
         return (Bitmap)obj;
     }
 
-    internal static Bitmap GetBitmapResource8()
+    internal static Bitmap GetCrossImage()
     {
         object obj = GetResourceManager().GetObject(StringDecryptor.DecodeString(-1377861484), resourceCulture);
         return (Bitmap)obj;
@@ -93,7 +93,7 @@ internal sealed class LocalizedResources
         return GetResourceManager().GetString(StringDecryptor.DecodeString(-1377861401), resourceCulture);
     }
 
-    internal static string GetTagString()
+    internal static string GetEmptyText()
     {
         return GetResourceManager().GetString(StringDecryptor.DecodeString(-1377861419), resourceCulture);
     }
@@ -104,13 +104,13 @@ internal sealed class LocalizedResources
         return (Bitmap)obj;
     }
 
-    internal static Bitmap GetBitmapResource10()
+    internal static Bitmap GetFourthLanguageImage()
     {
         object obj = GetResourceManager().GetObject(StringDecryptor.DecodeString(-1377861432), resourceCulture);
         return (Bitmap)obj;
     }
 
-    internal static Bitmap GetBitmapResource11()
+    internal static Bitmap GetFirstLanguageImage()
     {
         object obj = GetResourceManager().GetObject(StringDecryptor.DecodeString(-1377861583), resourceCulture);
         return (Bitmap)obj;

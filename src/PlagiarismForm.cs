@@ -780,7 +780,7 @@ public sealed class PlagiarismForm : KryptonForm
         Settings.Default.locale = StringDecryptor.DecodeString(-1377860722);
         Settings.Default.Save();
         _rtfEditor.Rtf = rtf;
-        _languageButtonSpec.Image = LocalizedResources.GetBitmapResource11();
+        _languageButtonSpec.Image = LocalizedResources.GetFirstLanguageImage();
         _languageButtonSpec.Text = StringDecryptor.DecodeString(-1377860617);
         UpdateButtonsState();
         Refresh();
@@ -793,7 +793,7 @@ public sealed class PlagiarismForm : KryptonForm
         Settings.Default.locale = StringDecryptor.DecodeString(-1377859722);
         Settings.Default.Save();
         _rtfEditor.Rtf = rtf;
-        _languageButtonSpec.Image = LocalizedResources.GetBitmapResource3();
+        _languageButtonSpec.Image = LocalizedResources.GetSecondLanguageImage();
         _languageButtonSpec.Text = StringDecryptor.DecodeString(-1377860615);
         UpdateButtonsState();
         Refresh();
@@ -806,7 +806,7 @@ public sealed class PlagiarismForm : KryptonForm
         Settings.Default.locale = StringDecryptor.DecodeString(-1377860629);
         Settings.Default.Save();
         _rtfEditor.Rtf = rtf;
-        _languageButtonSpec.Image = LocalizedResources.GetBitmapResource10();
+        _languageButtonSpec.Image = LocalizedResources.GetFourthLanguageImage();
         _languageButtonSpec.Text = StringDecryptor.DecodeString(-1377860641);
         UpdateButtonsState();
         Refresh();
@@ -819,7 +819,7 @@ public sealed class PlagiarismForm : KryptonForm
         Settings.Default.locale = StringDecryptor.DecodeString(-1377859713);
         Settings.Default.Save();
         _rtfEditor.Rtf = rtf;
-        _languageButtonSpec.Image = LocalizedResources.GetBitmapResource4();
+        _languageButtonSpec.Image = LocalizedResources.GetThirdLanguageImage();
         _languageButtonSpec.Text = StringDecryptor.DecodeString(-1377860664);
         UpdateButtonsState();
         Refresh();
@@ -847,22 +847,22 @@ public sealed class PlagiarismForm : KryptonForm
 
         if (locale == StringDecryptor.DecodeString(-1377860722))
         {
-            _languageButtonSpec.Image = LocalizedResources.GetBitmapResource11();
+            _languageButtonSpec.Image = LocalizedResources.GetFirstLanguageImage();
             _languageButtonSpec.Text = StringDecryptor.DecodeString(-1377860617);
         }
         else if (locale == StringDecryptor.DecodeString(-1377860629))
         {
-            _languageButtonSpec.Image = LocalizedResources.GetBitmapResource10();
+            _languageButtonSpec.Image = LocalizedResources.GetFourthLanguageImage();
             _languageButtonSpec.Text = StringDecryptor.DecodeString(-1377860641);
         }
         else if (locale == StringDecryptor.DecodeString(-1377859722))
         {
-            _languageButtonSpec.Image = LocalizedResources.GetBitmapResource3();
+            _languageButtonSpec.Image = LocalizedResources.GetSecondLanguageImage();
             _languageButtonSpec.Text = StringDecryptor.DecodeString(-1377860615);
         }
         else if (locale == StringDecryptor.DecodeString(-1377859713))
         {
-            _languageButtonSpec.Image = LocalizedResources.GetBitmapResource4();
+            _languageButtonSpec.Image = LocalizedResources.GetThirdLanguageImage();
             _languageButtonSpec.Text = StringDecryptor.DecodeString(-1377860664);
         }
     }
@@ -1493,7 +1493,7 @@ public sealed class PlagiarismForm : KryptonForm
         // 
         resources.ApplyResources(_autoSaveReportFolder, StringDecryptor.DecodeString(-1377857957));
         _autoSaveReportFolder.Name = StringDecryptor.DecodeString(-1377857957);
-        _autoSaveReportFolder.Values.Text = LocalizedResources.GetTagString();
+        _autoSaveReportFolder.Values.Text = LocalizedResources.GetEmptyText();
         // 
         // automaticLocalReportCheckbox
         // 
@@ -1632,7 +1632,7 @@ public sealed class PlagiarismForm : KryptonForm
         // _languageButtonSpec
         // 
         resources.ApplyResources(_languageButtonSpec, StringDecryptor.DecodeString(-1377858937));
-        _languageButtonSpec.Image = LocalizedResources.GetBitmapResource11();
+        _languageButtonSpec.Image = LocalizedResources.GetFirstLanguageImage();
         _languageButtonSpec.KryptonContextMenu = _languageMenu;
         _languageButtonSpec.UniqueName = StringDecryptor.DecodeString(-1377858827);
         // 
@@ -1650,25 +1650,25 @@ public sealed class PlagiarismForm : KryptonForm
         // 
         // _firstLanguageItem
         // 
-        _firstLanguageItem.Image = LocalizedResources.GetBitmapResource11();
+        _firstLanguageItem.Image = LocalizedResources.GetFirstLanguageImage();
         resources.ApplyResources(_firstLanguageItem, StringDecryptor.DecodeString(-1377858852));
         _firstLanguageItem.Click += _firstLanguageItem_Click;
         // 
         // _secondLanguageItem
         // 
-        _secondLanguageItem.Image = LocalizedResources.GetBitmapResource3();
+        _secondLanguageItem.Image = LocalizedResources.GetSecondLanguageImage();
         resources.ApplyResources(_secondLanguageItem, StringDecryptor.DecodeString(-1377858880));
         _secondLanguageItem.Click += _secondLanguageItem_Click;
         // 
         // _thirdLanguageItem
         // 
-        _thirdLanguageItem.Image = LocalizedResources.GetBitmapResource4();
+        _thirdLanguageItem.Image = LocalizedResources.GetThirdLanguageImage();
         resources.ApplyResources(_thirdLanguageItem, StringDecryptor.DecodeString(-1377859020));
         _thirdLanguageItem.Click += _thirdLanguageItem_Click;
         // 
         // _fourthLanguageItem
         // 
-        _fourthLanguageItem.Image = LocalizedResources.GetBitmapResource10();
+        _fourthLanguageItem.Image = LocalizedResources.GetFourthLanguageImage();
         resources.ApplyResources(_fourthLanguageItem, StringDecryptor.DecodeString(-1377859016));
         _fourthLanguageItem.Click += _fourthLanguageItem_Click;
         // 
@@ -1697,7 +1697,7 @@ public sealed class PlagiarismForm : KryptonForm
         _resultsGroup.StateNormal.Back.Color1 = Color.White;
         _resultsGroup.StateNormal.Border.DrawBorders = PaletteDrawBorders.Top | PaletteDrawBorders.Bottom | PaletteDrawBorders.Left | PaletteDrawBorders.Right;
         _resultsGroup.StateNormal.Border.Rounding = 0;
-        _resultsGroup.Values.Heading = LocalizedResources.GetTagString();
+        _resultsGroup.Values.Heading = LocalizedResources.GetEmptyText();
         // 
         // _resultsTable
         // 
@@ -1723,8 +1723,8 @@ public sealed class PlagiarismForm : KryptonForm
         // 
         resources.ApplyResources(_moveDocAbove, StringDecryptor.DecodeString(-1377858957));
         _moveDocAbove.Name = StringDecryptor.DecodeString(-1377858957);
-        _moveDocAbove.Values.Image = LocalizedResources.GetBitmapResource6();
-        _moveDocAbove.Values.Text = LocalizedResources.GetTagString();
+        _moveDocAbove.Values.Image = LocalizedResources.GetMoveUpImage();
+        _moveDocAbove.Values.Text = LocalizedResources.GetEmptyText();
         _moveDocAbove.Click += _moveDocAbove_Click;
         // 
         // _moveToDown
@@ -1732,15 +1732,15 @@ public sealed class PlagiarismForm : KryptonForm
         resources.ApplyResources(_moveToDown, StringDecryptor.DecodeString(-1377858973));
         _moveToDown.Name = StringDecryptor.DecodeString(-1377858973);
         _moveToDown.Values.Image = (Image)resources.GetObject(StringDecryptor.DecodeString(-1377858991));
-        _moveToDown.Values.Text = LocalizedResources.GetTagString();
+        _moveToDown.Values.Text = LocalizedResources.GetEmptyText();
         _moveToDown.Click += _moveToDown_Click;
         // 
         // _removeDocBtn
         // 
         resources.ApplyResources(_removeDocBtn, StringDecryptor.DecodeString(-1377858640));
         _removeDocBtn.Name = StringDecryptor.DecodeString(-1377858640);
-        _removeDocBtn.Values.Image = LocalizedResources.GetBitmapResource8();
-        _removeDocBtn.Values.Text = LocalizedResources.GetTagString();
+        _removeDocBtn.Values.Image = LocalizedResources.GetCrossImage();
+        _removeDocBtn.Values.Text = LocalizedResources.GetEmptyText();
         _removeDocBtn.Click += DeLoadDocument_Click;
         // 
         // _loadFile
@@ -1763,7 +1763,7 @@ public sealed class PlagiarismForm : KryptonForm
         // 
         resources.ApplyResources(_pasteToDoc, StringDecryptor.DecodeString(-1377858805));
         _pasteToDoc.Name = StringDecryptor.DecodeString(-1377858805);
-        _pasteToDoc.Values.Image = LocalizedResources.GetBitmapResource2();
+        _pasteToDoc.Values.Image = LocalizedResources.GetPasteImage();
         _pasteToDoc.Values.Text = resources.GetString(StringDecryptor.DecodeString(-1377858716));
         _pasteToDoc.Click += _addDocFromClipboard_Click;
         // 
@@ -1787,7 +1787,7 @@ public sealed class PlagiarismForm : KryptonForm
         resources.ApplyResources(_rtfEditor, StringDecryptor.DecodeString(-1377856325));
         _rtfEditor.Name = StringDecryptor.DecodeString(-1377856325);
         _rtfEditor.ReadOnly = true;
-        _rtfEditor.Text = LocalizedResources.GetTagString();
+        _rtfEditor.Text = LocalizedResources.GetEmptyText();
         _rtfEditor.KeyPress += _rtfEditor_KeyPress;
         // 
         // _progressPanel

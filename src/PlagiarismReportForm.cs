@@ -370,7 +370,7 @@ public sealed class PlagiarismReportForm : KryptonForm {
 		resources.ApplyResources(this.buttonOk, "buttonOk");
 		this.buttonOk.Name = "buttonOk";
 		this.buttonOk.Values.ExtraText = resources.GetString("buttonOk.Values.ExtraText");
-		this.buttonOk.Values.Image = LocalizedResources.GetBitmapResource8();
+		this.buttonOk.Values.Image = LocalizedResources.GetCrossImage();
 		this.buttonOk.Values.ImageTransparentColor = ((Color)(resources.GetObject("buttonOk.Values.ImageTransparentColor")));
 		this.buttonOk.Values.Text = resources.GetString("buttonOk.Values.Text");
 		this.buttonOk.Click += this.buttonOk_Click;
@@ -380,7 +380,7 @@ public sealed class PlagiarismReportForm : KryptonForm {
 		resources.ApplyResources(this.kryptonButton1, "kryptonButton1");
 		this.kryptonButton1.Name = "kryptonButton1";
 		this.kryptonButton1.Values.ExtraText = resources.GetString("kryptonButton1.Values.ExtraText");
-		this.kryptonButton1.Values.Image = LocalizedResources.GetBitmapResource1();
+		this.kryptonButton1.Values.Image = LocalizedResources.GetDetailsImage();
 		this.kryptonButton1.Values.ImageTransparentColor = ((Color)(resources.GetObject("kryptonButton1.Values.ImageTransparentColor")));
 		this.kryptonButton1.Values.Text = resources.GetString("kryptonButton1.Values.Text");
 		this.kryptonButton1.Click += this.kryptonButton1_Click;
@@ -390,15 +390,15 @@ public sealed class PlagiarismReportForm : KryptonForm {
 		resources.ApplyResources(this.kryptonButton2, "kryptonButton2");
 		this.kryptonButton2.Name = "kryptonButton2";
 		this.kryptonButton2.Values.ExtraText = resources.GetString("kryptonButton2.Values.ExtraText");
-		this.kryptonButton2.Values.Image = LocalizedResources.GetBitmapResource7();
+		this.kryptonButton2.Values.Image = LocalizedResources.GetSavePdfImage();
 		this.kryptonButton2.Values.ImageTransparentColor = ((Color)(resources.GetObject("kryptonButton2.Values.ImageTransparentColor")));
 		this.kryptonButton2.Values.Text = resources.GetString("kryptonButton2.Values.Text");
 		this.kryptonButton2.Click += this.kryptonButton2_Click;
 		// 
 		// saveFileDialog1
 		// 
-		this.saveFileDialog1.Filter = LocalizedResources.GetTagString();
-		this.saveFileDialog1.Title = LocalizedResources.GetTagString();
+		this.saveFileDialog1.Filter = LocalizedResources.GetEmptyText();
+		this.saveFileDialog1.Title = LocalizedResources.GetEmptyText();
 		// 
 		// ResultsForm
 		// 
