@@ -9,12 +9,12 @@ internal sealed partial class PercentageBarCell : DataGridViewImageCell
     /// Shared 1x1 transparent bitmap returned as the formatted value, so the image cell always has
     /// an Image to work with. The real content is drawn in Paint.
     /// </summary>
-    private static Image errorImage;
+    private static Image emptyImage;
     private static Color customColor;
 
     static PercentageBarCell()
     {
-        errorImage = new Bitmap(1, 1, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+        emptyImage = new Bitmap(1, 1, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
     }
 
     public PercentageBarCell()
@@ -25,7 +25,7 @@ internal sealed partial class PercentageBarCell : DataGridViewImageCell
 
     protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle, TypeConverter valueTypeConverter, TypeConverter formattedValueTypeConverter, DataGridViewDataErrorContexts context)
     {
-        return errorImage;
+        return emptyImage;
     }
 
     protected override void Paint(Graphics graphics, Rectangle clipBounds, Rectangle cellBounds, int rowIndex, DataGridViewElementStates cellState, object value, object formattedValue, string errorText, DataGridViewCellStyle cellStyle, DataGridViewAdvancedBorderStyle advancedBorderStyle, DataGridViewPaintParts paintParts)
@@ -35,9 +35,9 @@ internal sealed partial class PercentageBarCell : DataGridViewImageCell
         {
             value = 0;
         }
-        int index = Convert.ToInt32(value);
+        int percentage = Convert.ToInt32(value);
         // Percent becomes a fraction. For example, 45 gives 0.45.
-        float fraction = ((float)index) / 100f;
+        float fraction = percentage / 100f;
         Brush backBrush = new SolidBrush(cellStyle.BackColor);
         Brush textBrush = new SolidBrush(cellStyle.ForeColor);
         // The base cell paints background, borders and selection, but not its image content, which
@@ -49,9 +49,9 @@ internal sealed partial class PercentageBarCell : DataGridViewImageCell
         float height;
         // The text size drives the alignment maths below. For example, centred x = cell centre
         // minus half the text width.
-        Size size = TextRenderer.MeasureText(index.ToString() + "%", cellStyle.Font);
+        Size size = TextRenderer.MeasureText(percentage.ToString() + "%", cellStyle.Font);
         width = size.Width;
-        height = TextRenderer.MeasureText(index.ToString() + "%", cellStyle.Font).Height;
+        height = TextRenderer.MeasureText(percentage.ToString() + "%", cellStyle.Font).Height;
         // Alignments not listed, such as NotSet, leave the text at the cell's top-left corner.
         switch (cellStyle.Alignment)
         {
@@ -106,20 +106,20 @@ internal sealed partial class PercentageBarCell : DataGridViewImageCell
             // 80% of its width. For example, 45% of a 100px cell gives 36px.
             using (Brush barBrush = new SolidBrush(customColor))
             {
-                graphics.FillRectangle(barBrush, (int)(cellBounds.X + 2), (int)(cellBounds.Y + 2), Convert.ToInt32((double)((fraction * cellBounds.Width) * 0.8)), (cellBounds.Height / 1) - 5);
+                graphics.FillRectangle(barBrush, cellBounds.X + 2, cellBounds.Y + 2, Convert.ToInt32(fraction * cellBounds.Width * 0.8), cellBounds.Height - 5);
             }
-            graphics.DrawString(index.ToString() + "%", cellStyle.Font, textBrush, x, y);
+            graphics.DrawString(percentage.ToString() + "%", cellStyle.Font, textBrush, x, y);
         }
         else if (base.DataGridView.CurrentRow.Index == rowIndex)
         {
             using (Brush selectionBrush = new SolidBrush(cellStyle.SelectionForeColor))
             {
-                graphics.DrawString(index.ToString() + "%", cellStyle.Font, selectionBrush, x, y);
+                graphics.DrawString(percentage.ToString() + "%", cellStyle.Font, selectionBrush, x, y);
             }
         }
         else
         {
-            graphics.DrawString(index.ToString() + "%", cellStyle.Font, textBrush, x, y);
+            graphics.DrawString(percentage.ToString() + "%", cellStyle.Font, textBrush, x, y);
         }
         backBrush.Dispose();
         textBrush.Dispose();
