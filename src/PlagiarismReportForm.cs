@@ -18,8 +18,8 @@ public sealed class PlagiarismReportForm : KryptonForm {
 	private KryptonPanel headerPanel;
 	private KryptonPanel headerPanel2;
 	private KryptonLabel kryptonLabel3;
-	private KryptonLabel pfsearchPercentage;
 	private KryptonLabel googlePercentage;
+	private KryptonLabel wordPercentage;
 	private KryptonLabel kryptonLabel6;
 	private KryptonLabel kryptonLabel7;
 	private KryptonLabel kryptonLabel8;
@@ -91,14 +91,14 @@ public sealed class PlagiarismReportForm : KryptonForm {
 		// Each per-source label is the plain sum of that source's result percentages. It is not
 		// capped, so it can differ from the overall percentage.
 		var googleResults = this.searchResults.Where(r => r.Source == Sources.Google).ToList();
-		this.pfsearchPercentage.Text = (googleResults.Count > 0 ? googleResults.Select(r => r.Percentage).Sum().ToString("0.###") : StringDecryptor.DecodeString(-1377855514)) + "%";
+		this.googlePercentage.Text = (googleResults.Count > 0 ? googleResults.Select(r => r.Percentage).Sum().ToString("0.###") : StringDecryptor.DecodeString(-1377855514)) + "%";
 		var pfsearchResults = this.searchResults.Where(r => r.Source == Sources.Pfsearch).ToList();
 		this.kryptonLabel3.Text = (pfsearchResults.Count > 0 ? pfsearchResults.Select(r => r.Percentage).Sum().ToString("0.###") : StringDecryptor.DecodeString(-1377855514)) + "%";
 		// Word totals also take results whose URL carries the PlagiarismFinder# marker or the
 		// second marker, whatever their Source. Such a result can therefore be counted under two
 		// labels.
 		var wordResults = this.searchResults.Where(r => r.Source == Sources.Word || r.Url.Contains("PlagiarismFinder#") || r.Url.Contains(StringDecryptor.DecodeString(-1377855289))).ToList();
-		this.googlePercentage.Text = (wordResults.Count > 0 ? wordResults.Select(r => r.Percentage).Sum().ToString("0.###") : StringDecryptor.DecodeString(-1377855514)) + "%";
+		this.wordPercentage.Text = (wordResults.Count > 0 ? wordResults.Select(r => r.Percentage).Sum().ToString("0.###") : StringDecryptor.DecodeString(-1377855514)) + "%";
 		this.chart1.Series[0]["PieLabelStyle"] = "Outside";
 		var smallResults = new List<PlagiarismSearchResultData>();
 		// Each result becomes one slice, but results under 5% are held back and merged into a
@@ -151,8 +151,8 @@ public sealed class PlagiarismReportForm : KryptonForm {
 		this.percentageLabel = new KryptonLabel();
 		this.headerPanel2 = new KryptonPanel();
 		this.kryptonLabel3 = new KryptonLabel();
-		this.pfsearchPercentage = new KryptonLabel();
 		this.googlePercentage = new KryptonLabel();
+		this.wordPercentage = new KryptonLabel();
 		this.kryptonLabel6 = new KryptonLabel();
 		this.kryptonLabel7 = new KryptonLabel();
 		this.kryptonLabel8 = new KryptonLabel();
@@ -266,8 +266,8 @@ public sealed class PlagiarismReportForm : KryptonForm {
 		// 
 		resources.ApplyResources(this.headerPanel2, "headerPanel2");
 		this.headerPanel2.Controls.Add(this.kryptonLabel3);
-		this.headerPanel2.Controls.Add(this.pfsearchPercentage);
 		this.headerPanel2.Controls.Add(this.googlePercentage);
+		this.headerPanel2.Controls.Add(this.wordPercentage);
 		this.headerPanel2.Controls.Add(this.kryptonLabel6);
 		this.headerPanel2.Controls.Add(this.kryptonLabel7);
 		this.headerPanel2.Controls.Add(this.kryptonLabel8);
@@ -282,14 +282,6 @@ public sealed class PlagiarismReportForm : KryptonForm {
 		this.kryptonLabel3.Values.ImageTransparentColor = ((Color)(resources.GetObject("kryptonLabel3.Values.ImageTransparentColor")));
 		this.kryptonLabel3.Values.Text = resources.GetString("kryptonLabel3.Values.Text");
 		// 
-		// pfsearchPercentage
-		// 
-		resources.ApplyResources(this.pfsearchPercentage, "pfsearchPercentage");
-		this.pfsearchPercentage.Name = "pfsearchPercentage";
-		this.pfsearchPercentage.Values.ExtraText = resources.GetString("pfsearchPercentage.Values.ExtraText");
-		this.pfsearchPercentage.Values.ImageTransparentColor = ((Color)(resources.GetObject("pfsearchPercentage.Values.ImageTransparentColor")));
-		this.pfsearchPercentage.Values.Text = resources.GetString("pfsearchPercentage.Values.Text");
-		// 
 		// googlePercentage
 		// 
 		resources.ApplyResources(this.googlePercentage, "googlePercentage");
@@ -297,6 +289,14 @@ public sealed class PlagiarismReportForm : KryptonForm {
 		this.googlePercentage.Values.ExtraText = resources.GetString("googlePercentage.Values.ExtraText");
 		this.googlePercentage.Values.ImageTransparentColor = ((Color)(resources.GetObject("googlePercentage.Values.ImageTransparentColor")));
 		this.googlePercentage.Values.Text = resources.GetString("googlePercentage.Values.Text");
+		// 
+		// wordPercentage
+		// 
+		resources.ApplyResources(this.wordPercentage, "wordPercentage");
+		this.wordPercentage.Name = "wordPercentage";
+		this.wordPercentage.Values.ExtraText = resources.GetString("wordPercentage.Values.ExtraText");
+		this.wordPercentage.Values.ImageTransparentColor = ((Color)(resources.GetObject("wordPercentage.Values.ImageTransparentColor")));
+		this.wordPercentage.Values.Text = resources.GetString("wordPercentage.Values.Text");
 		// 
 		// kryptonLabel6
 		// 

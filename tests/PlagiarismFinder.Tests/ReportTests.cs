@@ -34,7 +34,7 @@ public sealed class ReportTests
             Assert.Equal(Color.Orange, percentage.StateNormal.ShortText.Color1);
             Assert.Equal("essay.docx", Private.Get<KryptonLabel>(report, "fileName").Text);
             Assert.Equal("3", Private.Get<KryptonLabel>(report, "urlLabel").Text);
-            Assert.Equal("60%", Private.Get<KryptonLabel>(report, "pfsearchPercentage").Text);
+            Assert.Equal("60%", Private.Get<KryptonLabel>(report, "googlePercentage").Text);
             Assert.Equal("40%", Private.Get<KryptonLabel>(report, "kryptonLabel3").Text);
 
             var slices = Private.Get<Chart>(report, "chart1").Series[0].Points;
