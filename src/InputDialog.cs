@@ -8,7 +8,7 @@ public sealed class InputDialog : ComponentFactory.Krypton.Toolkit.KryptonForm
     private IContainer components;
     private ComponentFactory.Krypton.Toolkit.KryptonButton krypton_btn_submit;
     private ComponentFactory.Krypton.Toolkit.KryptonButton krypton_btn_cancel;
-    private ComponentFactory.Krypton.Toolkit.KryptonTextBox _kryptonTextBoxActivationCode;
+    private ComponentFactory.Krypton.Toolkit.KryptonTextBox _kryptonTextBoxInput;
     /// <summary>
     /// Starts empty, so a cancelled dialog reads as an empty string rather than null.
     /// </summary>
@@ -25,16 +25,16 @@ public sealed class InputDialog : ComponentFactory.Krypton.Toolkit.KryptonForm
     /// </summary>
     private void krypton_btn_submit_Click(object sender, EventArgs e)
     {
-        this.InputValue = this._kryptonTextBoxActivationCode.Text;
+        this.InputValue = this._kryptonTextBoxInput.Text;
     }
 
-    private void _kryptonTextBoxActivationCode_KeyPress(object sender, KeyPressEventArgs e)
+    private void _kryptonTextBoxInput_KeyPress(object sender, KeyPressEventArgs e)
     {
         // Enter submits the same way the OK button does. Other keys go through to the text box
         // unchanged.
         if (e.KeyChar == '\r')
         {
-            this.InputValue = this._kryptonTextBoxActivationCode.Text;
+            this.InputValue = this._kryptonTextBoxInput.Text;
             base.DialogResult = DialogResult.OK;
             base.Close();
         }
@@ -54,7 +54,7 @@ public sealed class InputDialog : ComponentFactory.Krypton.Toolkit.KryptonForm
         ComponentResourceManager resources = new ComponentResourceManager(typeof(InputDialog));
         this.krypton_btn_cancel = new ComponentFactory.Krypton.Toolkit.KryptonButton();
         this.krypton_btn_submit = new ComponentFactory.Krypton.Toolkit.KryptonButton();
-        this._kryptonTextBoxActivationCode = new ComponentFactory.Krypton.Toolkit.KryptonTextBox();
+        this._kryptonTextBoxInput = new ComponentFactory.Krypton.Toolkit.KryptonTextBox();
         this.SuspendLayout();
         this.krypton_btn_cancel.DialogResult = DialogResult.Cancel;
         resources.ApplyResources(this.krypton_btn_cancel, StringDecryptor.DecodeString(-1377856394));
@@ -77,15 +77,15 @@ public sealed class InputDialog : ComponentFactory.Krypton.Toolkit.KryptonForm
         this.krypton_btn_submit.StateNormal.Content.ShortText.Color2 = Color.FromArgb(0, 192, 0);
         this.krypton_btn_submit.Values.Text = resources.GetString(StringDecryptor.DecodeString(-1377856448));
         this.krypton_btn_submit.Click += new EventHandler(this.krypton_btn_submit_Click);
-        resources.ApplyResources(this._kryptonTextBoxActivationCode, StringDecryptor.DecodeString(-1377856072));
-        this._kryptonTextBoxActivationCode.Name = StringDecryptor.DecodeString(-1377856072);
-        this._kryptonTextBoxActivationCode.Tag = LocalizedResources.GetEmptyText();
-        this._kryptonTextBoxActivationCode.KeyPress += new KeyPressEventHandler(this._kryptonTextBoxActivationCode_KeyPress);
+        resources.ApplyResources(this._kryptonTextBoxInput, StringDecryptor.DecodeString(-1377856072));
+        this._kryptonTextBoxInput.Name = StringDecryptor.DecodeString(-1377856072);
+        this._kryptonTextBoxInput.Tag = LocalizedResources.GetEmptyText();
+        this._kryptonTextBoxInput.KeyPress += new KeyPressEventHandler(this._kryptonTextBoxInput_KeyPress);
         resources.ApplyResources(this, StringDecryptor.DecodeString(-1377859988));
         this.AutoScaleMode = AutoScaleMode.Font;
         this.BackColor = Color.White;
         this.CancelButton = this.krypton_btn_cancel;
-        this.Controls.Add(this._kryptonTextBoxActivationCode);
+        this.Controls.Add(this._kryptonTextBoxInput);
         this.Controls.Add(this.krypton_btn_submit);
         this.Controls.Add(this.krypton_btn_cancel);
         this.ForeColor = Color.Navy;
