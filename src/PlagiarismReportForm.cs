@@ -108,25 +108,23 @@ public sealed class PlagiarismReportForm : KryptonForm {
 			var point = new DataPoint();
 			point.Label = result.Url.Contains("http") ? result.Url : "http://" + result.Url;
 			point.YValues[0] = System.Convert.ToDouble(result.Percentage);
-			if (global::PlagiarismFinder.Properties.Settings.Default.useDifferentColors) {
+			if (PlagiarismFinder.Properties.Settings.Default.useDifferentColors) {
 				point.Color = result.SelectionColor;
 			}
-			if (result.Percentage < new decimal(5)) {
+			if (result.Percentage < 5m) {
 				smallResults.Add(result);
 			} else {
 				this.chart1.Series[0].Points.Add(point);
 			}
 
 		}
-		{
-			// The Others slice shows the sum of the small results. For example, 2% and 4% give a 6%
-			// slice. The count check also keeps an empty Others slice off the pie.
-			if (smallResults.Count > 0) {
-				var othersPoint = new DataPoint();
-				othersPoint.Label = PFSearch.strings.Others;
-				othersPoint.YValues[0] = System.Convert.ToDouble(smallResults.Select(r => r.Percentage).Sum());
-				this.chart1.Series[0].Points.Add(othersPoint);
-			}
+		// The Others slice shows the sum of the small results. For example, 2% and 4% give a 6%
+		// slice. The count check also keeps an empty Others slice off the pie.
+		if (smallResults.Count > 0) {
+			var othersPoint = new DataPoint();
+			othersPoint.Label = strings.Others;
+			othersPoint.YValues[0] = System.Convert.ToDouble(smallResults.Select(r => r.Percentage).Sum());
+			this.chart1.Series[0].Points.Add(othersPoint);
 		}
 	}
 
@@ -476,7 +474,7 @@ public sealed class PlagiarismReportForm : KryptonForm {
 			urlColumn.LinkColor = Color.Blue;
 			urlColumn.TrackVisitedState = true;
 			urlColumn.VisitedLinkColor = Color.YellowGreen;
-			percentageColumn.HeaderText = global::PFSearch.strings.PercentagePlagiarism;
+			percentageColumn.HeaderText = strings.PercentagePlagiarism;
 			percentageColumn.ReadOnly = true;
 			percentageColumn.Name = "percentage";
 			percentageColumn.Width = 80;
@@ -517,8 +515,7 @@ public sealed class PlagiarismReportForm : KryptonForm {
 		if (this.saveFileDialog1.ShowDialog() != DialogResult.OK) {
 			return;
 		}
-		var fileName = this.saveFileDialog1.FileName;
-		ExportPdf(fileName);
+		ExportPdf(this.saveFileDialog1.FileName);
 	}
 
 
@@ -537,13 +534,13 @@ public sealed class PlagiarismReportForm : KryptonForm {
 		var fontPath = System.IO.Path.Combine(fontsDirectory, "Verdana.ttf");
 		// In iTextSharp, style 4 is underline. Alignment 1 centres a paragraph and 0 aligns it
 		// left.
-		var titleParagraph = new iTextSharp.text.Paragraph(string.Format(global::PFSearch.strings.ReportTitle, base.ProductName) + " ", iTextSharp.text.FontFactory.GetFont(fontPath, "Identity-H", 30f, 4, iTextSharp.text.BaseColor.DARK_GRAY));
+		var titleParagraph = new iTextSharp.text.Paragraph(string.Format(strings.ReportTitle, base.ProductName) + " ", iTextSharp.text.FontFactory.GetFont(fontPath, "Identity-H", 30f, 4, iTextSharp.text.BaseColor.DARK_GRAY));
 		titleParagraph.Alignment = 1;
 		pdfDocument.Add(titleParagraph);
-		var sourceParagraph = new iTextSharp.text.Paragraph(" " + global::PFSearch.strings.CheckedSource + " : " + System.IO.Path.GetFileName(this.document.FilePath), iTextSharp.text.FontFactory.GetFont(fontPath, "Identity-H", 15f, 0, iTextSharp.text.BaseColor.GRAY));
+		var sourceParagraph = new iTextSharp.text.Paragraph(" " + strings.CheckedSource + " : " + System.IO.Path.GetFileName(this.document.FilePath), iTextSharp.text.FontFactory.GetFont(fontPath, "Identity-H", 15f, 0, iTextSharp.text.BaseColor.GRAY));
 		sourceParagraph.Alignment = 1;
 		pdfDocument.Add(sourceParagraph);
-		var totalParagraph = new iTextSharp.text.Paragraph(global::PFSearch.strings.TotalPlagiarizedContent, iTextSharp.text.FontFactory.GetFont(fontPath, "Identity-H", 20f, 0, iTextSharp.text.BaseColor.DARK_GRAY));
+		var totalParagraph = new iTextSharp.text.Paragraph(strings.TotalPlagiarizedContent, iTextSharp.text.FontFactory.GetFont(fontPath, "Identity-H", 20f, 0, iTextSharp.text.BaseColor.DARK_GRAY));
 		totalParagraph.Alignment = 1;
 		pdfDocument.Add(totalParagraph);
 		// The PDF uses its own thresholds: above 80 red, above 50 orange, above 30 yellow,
@@ -551,7 +548,7 @@ public sealed class PlagiarismReportForm : KryptonForm {
 		var percentageParagraph = new iTextSharp.text.Paragraph(this.document.PlagiarismPercentage.ToString("0.###") + "%", iTextSharp.text.FontFactory.GetFont(fontPath, "Identity-H", 80f, 0, this.document.PlagiarismPercentage > 80 ? iTextSharp.text.BaseColor.RED : this.document.PlagiarismPercentage > 50 ? iTextSharp.text.BaseColor.ORANGE : this.document.PlagiarismPercentage > 30 ? iTextSharp.text.BaseColor.YELLOW : iTextSharp.text.BaseColor.GREEN));
 		percentageParagraph.Alignment = 1;
 		pdfDocument.Add(percentageParagraph);
-		var sourcesParagraph = new iTextSharp.text.Paragraph(" " + global::PFSearch.strings.Sources, iTextSharp.text.FontFactory.GetFont(fontPath, "Identity-H", 20f, 0, iTextSharp.text.BaseColor.GRAY));
+		var sourcesParagraph = new iTextSharp.text.Paragraph(" " + strings.Sources, iTextSharp.text.FontFactory.GetFont(fontPath, "Identity-H", 20f, 0, iTextSharp.text.BaseColor.GRAY));
 		sourcesParagraph.Alignment = 0;
 		pdfDocument.Add(sourcesParagraph);
 		var chartStream = new System.IO.MemoryStream();
@@ -568,13 +565,11 @@ public sealed class PlagiarismReportForm : KryptonForm {
 			resultList.Add(result.Url + " --> %" + Math.Round(result.Percentage, 2) + ".\n--------------------------\n");
 		}
 		pdfDocument.Add(resultList);
-		{
-			var thankYouParagraph = new iTextSharp.text.Paragraph(" " + string.Format(global::PFSearch.strings.ThankYou, base.ProductName), iTextSharp.text.FontFactory.GetFont(fontPath, "Identity-H", 20f, 0, iTextSharp.text.BaseColor.GRAY));
-			thankYouParagraph.Alignment = 0;
-			pdfDocument.Add(thankYouParagraph);
-			// Close is what finishes and writes the PDF. It must stay after the last Add.
-			pdfDocument.Close();
-		}
+		var thankYouParagraph = new iTextSharp.text.Paragraph(" " + string.Format(strings.ThankYou, base.ProductName), iTextSharp.text.FontFactory.GetFont(fontPath, "Identity-H", 20f, 0, iTextSharp.text.BaseColor.GRAY));
+		thankYouParagraph.Alignment = 0;
+		pdfDocument.Add(thankYouParagraph);
+		// Close is what finishes and writes the PDF. It must stay after the last Add.
+		pdfDocument.Close();
 	}
 
 }
