@@ -16,8 +16,12 @@ if [ -n "$missing" ]; then
 fi
 
 # PostgreSQL and the index database, made from src/schema.sql
-cluster=$(pg_lsclusters -h | head -n 1 | awk '{print $1, $2}')
-$sudo pg_ctlcluster $cluster start 2>/dev/null || true
+read -r version cluster port status _ < <(pg_lsclusters -h | head -n 1)
+if [ "$status" = down ]; then
+    # A socket lock file left by a server that is gone (a restored machine keeps them) stops the start.
+    $sudo rm -f /var/run/postgresql/.s.PGSQL.$port.lock
+    $sudo pg_ctlcluster $version $cluster start
+fi
 psql_admin() { $sudo runuser -u postgres -- psql -v ON_ERROR_STOP=1 -tAq "$@"; }
 [ -n "$(psql_admin -c "SELECT 1 FROM pg_roles WHERE rolname = 'pfsearch'")" ] || psql_admin -c "CREATE ROLE pfsearch LOGIN PASSWORD 'pfsearch'"
 [ -n "$(psql_admin -c "SELECT 1 FROM pg_database WHERE datname = 'pfsearch'")" ] || psql_admin -c "CREATE DATABASE pfsearch OWNER pfsearch"
